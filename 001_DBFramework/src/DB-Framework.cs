@@ -1,10 +1,7 @@
-using zHTMLFramework;
 using System;
 using System.Collections;
-using System.Data.SqlClient;
 using System.Data;
 
-using SPL_Framework;
 using System.Data.SQLite;
 
 namespace DBFramework
@@ -204,6 +201,18 @@ namespace DBFramework
             }
             return output;
         }
+        /**
+        HTML-Eingabefeld (text, hidden) mit Namenspraefix fuer das Attribut
+    */
+        protected string toHtmlFeld(string typ, string praefix, string wert)
+        {
+            string feld = "<input type=\"" + typ + "\" name=\"" + praefix + attrStatic.getName() + "\" value=\"" + System.Net.WebUtility.HtmlEncode(wert) + "\"";
+            if (typ != "hidden")
+            {
+                feld += " size=\"" + attrStatic.getSize() + "\" maxlength=\"" + attrStatic.getMaxLaenge() + "\"";
+            }
+            return feld + ">";
+        }
     }
 
     public class DBConnect
@@ -291,7 +300,7 @@ namespace DBFramework
         protected static DataTable rs = null;
         protected int result;
 
-        protected abstract override ArrayList getAttrVector();
+        public abstract override ArrayList getAttrVector();
         
         protected abstract string getTableName();
 
@@ -480,7 +489,6 @@ namespace DBFramework
                         }
                         else
                         {
-                            suchAttr.setValue(wert);
                             if (vergleich == "!=")
                             {
                                 sqlText += (" NOT " + suchAttr.toSqlText("="));
@@ -609,7 +617,6 @@ namespace DBFramework
                         }
                         else
                         {
-                            suchAttr.setValue(wert);
                             if (vergleich == "!=")
                             {
                                 sqlText += (" NOT " + suchAttr.toSqlText("="));
