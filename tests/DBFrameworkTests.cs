@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /* Kleine SQLObjekt-Klasse des Tests: das Framework ist eine Bibliothek, der Aufrufer liefert sie */
-    public class Hund : SQLObjekt
+    public class TestHund : SQLObjekt
     {
         public static DBAttrStatic ID = new DBAttrStatic(true, "id", "Id", 5);
         public static DBAttrStatic NAME = new DBAttrStatic(false, "name", "Name", 40);
@@ -17,7 +17,7 @@ namespace Tests
         public DBAttrText name = new DBAttrText(NAME);
         public DBAttrInt alter = new DBAttrInt(ALTER);
 
-        public Hund(int id, string name, int alter)
+        public TestHund(int id, string name, int alter)
         {
             this.id.setValue(id);
             this.name.setValue(name);
@@ -45,9 +45,9 @@ namespace Tests
             dbCon.getCon().Open();
             SQLObjekt.executeUpdate(dbCon, "CREATE TABLE hund (id INTEGER PRIMARY KEY, name TEXT, alter_ INTEGER)");
             dbCon.close();
-            new Hund(1, "Rex", 3).syncMitDB(dbCon);
-            new Hund(2, "O'Malley", 7).syncMitDB(dbCon);
-            new Hund(3, "Bello", -1).syncMitDB(dbCon);
+            new TestHund(1, "Rex", 3).syncMitDB(dbCon);
+            new TestHund(2, "O'Malley", 7).syncMitDB(dbCon);
+            new TestHund(3, "Bello", -1).syncMitDB(dbCon);
         }
 
         public void Dispose()
@@ -64,51 +64,51 @@ namespace Tests
 
         private DataTable suche(DBAttrBasis a, int op, string wert)
         {
-            return Hund.suche(dbCon, new ArrayList { attr(a, op, wert) });
+            return TestHund.suche(dbCon, new ArrayList { attr(a, op, wert) });
         }
 
         [Fact]
         public void EinfuegenAendernLoeschen()
         {
-            Hund h = new Hund(1, "Rex", 3);
+            TestHund h = new TestHund(1, "Rex", 3);
             h.geladen();
             h.name.setValue("Rex II");
             h.syncMitDB(dbCon);
-            Assert.Equal("Rex", suche(new DBAttrInt(Hund.ID), DBAttrBasis.GLEICH, "1").Rows[0]["name"]);
+            Assert.Equal("Rex", suche(new DBAttrInt(TestHund.ID), DBAttrBasis.GLEICH, "1").Rows[0]["name"]);
             h.geaendert();
             Assert.Equal(DBObjekt.GEAENDERT, h.getStatus());
             h.syncMitDB(dbCon);
             Assert.Equal(DBObjekt.SYNCHRON, h.getStatus());
-            Assert.Equal("Rex II", suche(new DBAttrInt(Hund.ID), DBAttrBasis.GLEICH, "1").Rows[0]["name"]);
+            Assert.Equal("Rex II", suche(new DBAttrInt(TestHund.ID), DBAttrBasis.GLEICH, "1").Rows[0]["name"]);
             h.loeschen();
             h.syncMitDB(dbCon);
             Assert.Equal(DBObjekt.GELOESCHT, h.getStatus());
-            Assert.Equal(0, suche(new DBAttrInt(Hund.ID), DBAttrBasis.GLEICH, "1").Rows.Count);
+            Assert.Equal(0, suche(new DBAttrInt(TestHund.ID), DBAttrBasis.GLEICH, "1").Rows.Count);
         }
 
         [Fact]
         public void LeerwerteWerdenNullUndQuotesMaskiert()
         {
-            DataTable dt = suche(new DBAttrInt(Hund.ID), DBAttrBasis.GLEICH, "3");
+            DataTable dt = suche(new DBAttrInt(TestHund.ID), DBAttrBasis.GLEICH, "3");
             Assert.Equal(DBNull.Value, dt.Rows[0]["alter_"]);
-            Assert.Equal("O'Malley", suche(new DBAttrText(Hund.NAME), DBAttrBasis.GLEICH, "O'Malley").Rows[0]["name"]);
-            Assert.Equal("3", suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.GLEICH, "").Rows[0]["id"].ToString());
-            Assert.Equal(2, suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.UNGLEICH, "").Rows.Count);
+            Assert.Equal("O'Malley", suche(new DBAttrText(TestHund.NAME), DBAttrBasis.GLEICH, "O'Malley").Rows[0]["name"]);
+            Assert.Equal("3", suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GLEICH, "").Rows[0]["id"].ToString());
+            Assert.Equal(2, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.UNGLEICH, "").Rows.Count);
         }
 
         [Fact]
         public void SucheMitVergleichsoperatoren()
         {
-            Assert.Equal(1, suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.KLEINER, "7").Rows.Count);
-            Assert.Equal(2, suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.KLEINERGLEICH, "7").Rows.Count);
-            Assert.Equal(1, suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.GROESSER, "3").Rows.Count);
-            Assert.Equal(2, suche(new DBAttrInt(Hund.ALTER), DBAttrBasis.GROESSERGLEICH, "3").Rows.Count);
-            Assert.Equal(2, suche(new DBAttrText(Hund.NAME), DBAttrBasis.UNGLEICH, "Rex").Rows.Count);
-            DBAttrBasis like = new DBAttrText(Hund.NAME);
+            Assert.Equal(1, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.KLEINER, "7").Rows.Count);
+            Assert.Equal(2, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.KLEINERGLEICH, "7").Rows.Count);
+            Assert.Equal(1, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GROESSER, "3").Rows.Count);
+            Assert.Equal(2, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GROESSERGLEICH, "3").Rows.Count);
+            Assert.Equal(2, suche(new DBAttrText(TestHund.NAME), DBAttrBasis.UNGLEICH, "Rex").Rows.Count);
+            DBAttrBasis like = new DBAttrText(TestHund.NAME);
             Assert.Equal("O'Malley", suche(like, DBAttrBasis.LIKE, "mal").Rows[0]["name"]);
             Assert.Equal("mal", like.toString());
-            Assert.Equal("Bello", suche(new DBAttrText(Hund.NAME), DBAttrBasis.LIKE_RAW, "B%").Rows[0]["name"]);
-            DataTable beide = Hund.sucheOrder(dbCon, new ArrayList { attr(new DBAttrInt(Hund.ALTER), DBAttrBasis.GROESSER, "1"), attr(new DBAttrText(Hund.NAME), DBAttrBasis.LIKE, "ex") });
+            Assert.Equal("Bello", suche(new DBAttrText(TestHund.NAME), DBAttrBasis.LIKE_RAW, "B%").Rows[0]["name"]);
+            DataTable beide = TestHund.sucheOrder(dbCon, new ArrayList { attr(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GROESSER, "1"), attr(new DBAttrText(TestHund.NAME), DBAttrBasis.LIKE, "ex") });
             Assert.Equal("Rex", beide.Rows[0]["name"]);
             Assert.Equal(1, beide.Rows.Count);
         }
@@ -116,8 +116,8 @@ namespace Tests
         [Fact]
         public void GroessterUndKleinsterWert()
         {
-            Assert.Equal("O'Malley", Hund.groesster(dbCon, new ArrayList()).Rows[0]["name"]);
-            Assert.Equal("Rex", Hund.kleinster(dbCon, new ArrayList { attr(new DBAttrInt(Hund.ALTER), DBAttrBasis.GLEICH, "3") }).Rows[0]["name"]);
+            Assert.Equal("O'Malley", TestHund.groesster(dbCon, new ArrayList()).Rows[0]["name"]);
+            Assert.Equal("Rex", TestHund.kleinster(dbCon, new ArrayList { attr(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GLEICH, "3") }).Rows[0]["name"]);
         }
     }
 }

@@ -790,6 +790,26 @@ namespace DBFramework
                     }
             }
         }
+        /**
+        Uebernimmt die Werte einer Ergebniszeile; das Objekt ist danach synchron mit der Datenbank
+    */
+        protected void setzeWerte(DataRow row)
+        {
+            foreach (DBAttrBasis attribut in getAttrVector())
+            {
+                attribut.setValue(row[attribut.getName()].ToString());
+            }
+            status = 1;
+        }
+        /**
+        Liefert ein Suchattribut mit Vergleichsoperator und Wert
+    */
+        protected static DBAttrBasis suchAttribut(DBAttrBasis attribut, int vergleichsOperator, string wert)
+        {
+            attribut.vergleichsOperator = vergleichsOperator;
+            attribut.setValue(wert);
+            return attribut;
+        }
         public static DataTable executeQuery(DBConnect dbCon, string sqlText, int maxRows)
         {
             DataTable dt = new DataTable();

@@ -9,8 +9,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AgilityDbBib;
 using DBFramework;
-using THSLib;
-using USBLib;
 using Microsoft.Win32;
 
 namespace TT_Display
@@ -461,15 +459,15 @@ namespace TT_Display
             
             DataTable starterList = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // If the settings belong to another competition, they are replaced with values from
-            // the first starter (columns 7, 10 and 2). This needs at least one starter in the
+            // the first starter (A_Lauf, Gruppe and StartNr). This needs at least one starter in the
             // list.
             if (st.getWkIdAttr().intValue() != wkId)
             {
                 st.loeschen();
                 st.syncMitDB(dbCon);
-                string dst = starterList.Rows[0][7].ToString();
-                string grp = starterList.Rows[0][10].ToString();
-                int af = (int)Convert.ToInt64(starterList.Rows[0][2].ToString());
+                string dst = starterList.Rows[0]["A_Lauf"].ToString();
+                string grp = starterList.Rows[0]["Gruppe"].ToString();
+                int af = (int)Convert.ToInt64(starterList.Rows[0]["StartNr"].ToString());
 
                 st = Settings.getNeueSettings(dbCon, wkId, 1, dst, grp, af, 1);
                 st.syncMitDB(dbCon);

@@ -12,8 +12,6 @@ using System.Linq;
 using System.IO;
 using System.Timers;
 
-using DBBib;
-using DBConnection;
 using uint8_t = System.Byte;
 using AgilityDbBib;
 

@@ -13,7 +13,6 @@ using System.Data.Common;
 using System.Text.RegularExpressions;
 
 using AgilityDbBib;
-using USBLib;
 
 namespace TT_Display
 {

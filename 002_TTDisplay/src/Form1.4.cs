@@ -4,11 +4,9 @@ using System.Windows.Forms;
 using System.Media;
 using System.Data;
 using System.Collections;
-using USBLib;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
-using DbBibThs;
 
 namespace TT_Display
 {

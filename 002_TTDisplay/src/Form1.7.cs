@@ -304,16 +304,16 @@ namespace TT_Display
             }
             datatable = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // Settings belonging to another competition are deleted and rebuilt from the first
-            // participant of the list, sorted by StartNr. Columns 7, 10 and 2 of that row supply
+            // participant of the list, sorted by StartNr. Its A_Lauf, Gruppe and StartNr supply
             // the values.
             if (setting.getWkIdAttr().intValue() != wkId)
             {
                 setting.loeschen();
                 setting.syncMitDB(dbCon);
-                String sGruppe = datatable.Rows[0][7].ToString();
-                String lauf = datatable.Rows[0][10].ToString();
-                int iStart = Convert.ToInt16(datatable.Rows[0][2].ToString());
-                setting = Settings.getNeueSettings(dbCon, wkId, 1, sGruppe, lauf, iStart, 1);
+                String sGruppe = datatable.Rows[0]["Gruppe"].ToString();
+                String lauf = datatable.Rows[0]["A_Lauf"].ToString();
+                int iStart = Convert.ToInt16(datatable.Rows[0]["StartNr"].ToString());
+                setting = Settings.getNeueSettings(dbCon, wkId, 1, lauf, sGruppe, iStart, 1);
                 setting.syncMitDB(dbCon);
             }
             // The grid is filled before the navigator is bound, so bs already reflects the new

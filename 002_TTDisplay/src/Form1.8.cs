@@ -15,8 +15,6 @@ using System.Security.Cryptography;
 
 using Microsoft.Win32;
 using AgilityDbBib;
-using THSDbBib;
-using USBLib;
 using DBFramework;
 
 namespace TT_Display {

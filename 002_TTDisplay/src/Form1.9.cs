@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 using DBFramework;
-using USBLib;
 using AgilityDbBib;
 
 namespace TT_Display

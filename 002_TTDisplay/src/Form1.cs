@@ -10,11 +10,8 @@ using System.IO.Ports;
 
 using DBFramework;
 
-using THS;
 
 
-using T_USBDeviceLib;
-using Agility.Server.ClientAPI;
 
 
 using System.Drawing.Printing;

@@ -9,10 +9,6 @@ using System.Transactions;
 
 using System.Net.NetworkInformation;
 
-using DBIO;
-using DBIO.UseObject;
-using DBIO.WebApi.SomeExe;
-using DBIO.WebSrv_gRABBS;
 
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
@@ -21,8 +17,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 using JALSAVAN.TT_Display.Errors;
-using JALSAVAN.TT_Display.Functions;
-using JALSAVAN.Library.DB_Backup;
 
 namespace TT_Display {
 	public class FormPathConfig : Form {
