@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using System.Media;
 using System.Data;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
@@ -127,6 +129,25 @@ namespace TT_Display
             dgv.DataSource = bs;
             navBarWkListe.BindingSource = bs;
             setDgvColumnOptions(teilnehmerListe, editor);
+        }
+
+        /// <summary>
+        /// Mono bindet ein Grid bei jeder Änderung der Tabelle neu und stellt die Combobox-Spalten
+        /// dabei nach vorne. Sie kommen wieder an die Stelle ihrer Tabellenspalte, denn die
+        /// Zellen werden über feste Indizes gelesen.
+        /// </summary>
+        private void dgv_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            DataGridView dgv = (DataGridView)sender;
+            DataView dv = ((BindingSource)dgv.DataSource).List as DataView;
+            List<DataGridViewColumn> comboColumns = dgv.Columns.OfType<DataGridViewComboBoxColumn>().Cast<DataGridViewColumn>()
+                .OrderBy(c => dv.Table.Columns.IndexOf(c.DataPropertyName)).ToList();
+            if (comboColumns.All(c => c.Index == dv.Table.Columns.IndexOf(c.DataPropertyName)))
+                return;
+            foreach (DataGridViewColumn column in comboColumns)
+                dgv.Columns.Remove(column);
+            foreach (DataGridViewColumn column in comboColumns)
+                dgv.Columns.Insert(dv.Table.Columns.IndexOf(column.DataPropertyName), column);
         }
 
         /// <summary>
@@ -489,8 +510,8 @@ namespace TT_Display
                 dgv.Columns["HfNachname"].ReadOnly = true;
                 dgv.Columns["HundName"].ReadOnly = true;
             }
-            // The id column is hidden; its width is set to 0 as well.
-            dgv.Columns["id"].Width = 0;
+            // The id column is hidden; its width is set to the smallest allowed width as well.
+            dgv.Columns["id"].Width = dgv.Columns["id"].MinimumWidth;
 
             // Columns die in Editor und Teilnehmerliste erst einmal auf sichtbar gesetzt werden im Designer und dann hier entsprechend ändern
             dgv.Columns["StartPos"].Visible = false;
@@ -766,7 +787,7 @@ namespace TT_Display
             FormImport.maxCnt = getMaxCount();
             importDlg.importType = sender;
             importDlg.lImportTyp.Text = "Excelliste importieren in Agility Starterliste";
-            FormImport.dbPath = @"E:\Projekte\VisualStudio2010\TT_Display_2\Datenbank";
+            FormImport.dbPath = DBPath;
             importDlg.Show();
         }
     }

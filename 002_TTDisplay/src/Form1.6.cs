@@ -646,12 +646,14 @@ namespace TT_Display
         private void cbTeamlistAutoLoad_CheckedChanged(object sender, EventArgs e)
         {
             Settings settings = AgilityDbBib.Settings.getSettings(dbCon);
+            int loadAuto = cbTeamlistAutoLoad.Checked ? 1 : 0;
             if (settings == null)
             {
-                int loadAuto = cbTeamlistAutoLoad.Checked ? 1 : 0;
                 settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId, loadAuto, cbDisziplin.Text, cbGruppe.Text, 1, 1);
             }
+            settings.getAutoLoadAttr().setValue(loadAuto);
             settings.syncMitDB(dbCon);
+            autoLoad = cbTeamlistAutoLoad.Checked;
         }
 
         private void btnConnect_Click(object sender, EventArgs e)

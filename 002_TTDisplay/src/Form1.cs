@@ -15,6 +15,10 @@ using DBFramework;
 
 
 using System.Drawing.Printing;
+using System.IO;
+using System.Reflection;
+using Microsoft.Win32;
+using AgilityDbBib;
 
 namespace TT_Display
 {
@@ -466,6 +470,63 @@ namespace TT_Display
         /// The designer container is disposed at the end of CloseInterfaces.
         /// </summary>
         private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Liest die Pfade aus HKEY_USERS\.DEFAULT\Software\TT-Display. Fehlt der Schlüssel oder die
+        /// Datenbank, wird zuerst FormPathConfig gezeigt; sein Speichern legt die Startdatenbanken an.
+        /// </summary>
+        public Form1()
+        {
+            InitializeComponent();
+
+            RegistryKey registryUser = Registry.Users.OpenSubKey(@".DEFAULT\Software\TT-Display");
+            if (registryUser == null || !File.Exists(registryUser.GetValue("DB-Path", "") + "\\tt-display-agility.db"))
+            {
+                new FormPathConfig().ShowDialog();
+                registryUser = Registry.Users.OpenSubKey(@".DEFAULT\Software\TT-Display");
+            }
+            DBPath = registryUser.GetValue("DB-Path").ToString();
+            BackupPath = registryUser.GetValue("Backup-Path").ToString();
+            ReportPath = registryUser.GetValue("Report-Path").ToString();
+            ExportPath = registryUser.GetValue("Export-Path").ToString();
+            registryUser.Close();
+
+            dbCon = new DBConnect(DBPath + "\\tt-display-agility.db");
+            dbConTT = new DBConnect(DBPath + "\\TimeTracker.sqlite");
+
+            lcdLine0 = "";
+            lcdLine1 = "";
+            serDebug = "";
+            wertBuf = "";
+            colName = "";
+            capImportName = "";
+            rxBuf = "";
+            zubAdr = new int[2];
+            zubVoltage = new int[2];
+            zubLow = new bool[2];
+            zubEmpty = new bool[2];
+            lsAdr = new int[2];
+            lsVoltage = new int[2];
+            lsLow = new bool[2];
+            lsEmpty = new bool[2];
+            msec_array = new int[10];
+            sec_array = new int[10];
+            min_array = new int[10];
+            version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            datum = DateTime.Today.ToShortDateString();
+
+            // Der zuletzt geladene Wettkampf und das Auto-Laden kommen aus den gespeicherten Settings.
+            Settings settings = Settings.getSettings(dbCon);
+            if (settings != null)
+            {
+                wkId = settings.getWkIdAttr().intValue();
+                autoLoad = settings.getAutoLoadAttr().intValue() == 1;
+            }
+            cbTeamlistAutoLoad.Checked = autoLoad;
+
+            lVersionNo.Text = version;
+            lVersionTyp.Text = getMaxCount() < 11 ? "Demo" : "";
+        }
 
         /// <summary>
         /// Close

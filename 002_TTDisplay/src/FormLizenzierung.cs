@@ -450,6 +450,22 @@ namespace TT_Display
 				text3 += "Sie die Vollversion mit dem Button 'Vollversion jetzt aktivieren' frei.";
 				MessageBox.Show(text3);
 				panelOffline.Visible = true;
+				tbLicense.Enabled = true;
+			}
+		}
+
+		/// <summary>
+		/// Ein im Offline-Feld eingetragener Lizenzschlüssel wird direkt geprüft; sonst wird der Lizenzserver gefragt.
+		/// </summary>
+		private void btnLicensing_Click(object sender, EventArgs e)
+		{
+			if (sender.Equals(btnGetLicense) && panelOffline.Visible && tbLicense.Text.Length > 7)
+			{
+				btnActivation_Click(sender, e);
+			}
+			else
+			{
+				DownloadForm_Load();
 			}
 		}
 

@@ -121,9 +121,16 @@ namespace AgilityDbBib
             return suche(dbCon, new ArrayList { suchAttribut(new DBAttrInt(WKID), DBAttrBasis.GLEICH, wkId.ToString()) });
         }
 
+        /**
+        Neue Parcoursdaten (noch nicht gespeichert); alle Werte beginnen mit 0
+    */
         public static Attributes getNewAttributes(DBConnect dbCon, int wkId)
         {
             Attributes attributes = new Attributes();
+            foreach (DBAttrBasis attribut in attributes.getAttrVector())
+            {
+                attribut.setValue("0");
+            }
             attributes.wkId.setValue(wkId);
             return attributes;
         }
