@@ -34,12 +34,40 @@ namespace Tests
             key.Close();
         }
 
+        /* Jeder Test startet wie ein neuer Prozess: die statischen Felder von Form1 bekommen ihre Anfangswerte */
         public Form1 starten()
         {
+            foreach (FieldInfo f in typeof(Form1).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly)
+                {
+                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                }
+            }
+            typeof(Form1).GetField("bereit", ALLE).SetValue(null, true);
+            typeof(Form1).GetField("inch", ALLE).SetValue(null, 25.4f);
             form = new Form1();
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /* Neue leere Teamliste ueber den Dialog "neue leere Teamliste anlegen" */
+        public void neueListe(string name, int anzahl, int ersteStartNr)
+        {
+            feld<Button>("btnWettkampf").PerformClick();
+            feld<RadioButton>("rbTeamlistEmpty").Checked = true;
+            feld<TextBox>("tbTeamlisteBez").Text = name;
+            feld<NumericUpDown>("nudFirstStartNo").Value = ersteStartNr;
+            feld<NumericUpDown>("nudTeamsCnt").Value = anzahl;
+            feld<Button>("btnTeamlistNewSave").PerformClick();
+        }
+
+        /* Wettkampf starten (Ergebnisansicht), wie der Button im Teamlisten-Editor */
+        public void wettkampfStarten()
+        {
+            feld<ToolStripButton>("tsBtnWkStart").PerformClick();
+            Application.DoEvents();
         }
 
         public T feld<T>(string name)

@@ -961,7 +961,7 @@ namespace TT_Display
                                         }
                                         while (j < dgvTeilnehmer.Rows.Count);
                                     }
-                                    dgvTeilnehmer.Sort(dgvTeilnehmer.Columns["startpos"], ListSortDirection.Ascending);
+                                    dgvTeilnehmer.Sort(dgvTeilnehmer.Columns["StartPos"], ListSortDirection.Ascending);
                                 }
                                 i++;
                             }

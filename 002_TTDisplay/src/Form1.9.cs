@@ -150,6 +150,7 @@ namespace TT_Display
                                 // $pages must be replaced before $page. Otherwise "$page" would
                                 // match the start of "$pages" and leave a stray "s".
                                 bufReport = Regex.Replace(bufReport, @"\$page", "" + page);
+                                report = bufReport;
                                 prtDoc.Print();
                                 // The next page starts again from the header plus the static part
                                 // of the entrant section.

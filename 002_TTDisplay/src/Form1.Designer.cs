@@ -362,6 +362,7 @@ namespace TT_Display
             // 
             this.barcodesDruckenToolStripMenuItem.Name = "barcodesDruckenToolStripMenuItem";
             this.barcodesDruckenToolStripMenuItem.Text = "Barcodes drucken";
+            this.barcodesDruckenToolStripMenuItem.Click += new System.EventHandler(this.barcodesDruckenToolStripMenuItem_Click);
             // 
             // beendenToolStripMenuItem
             // 
@@ -402,11 +403,13 @@ namespace TT_Display
             // 
             this.aktivierenToolStripMenuItem.Name = "aktivierenToolStripMenuItem";
             this.aktivierenToolStripMenuItem.Text = "aktivieren";
+            this.aktivierenToolStripMenuItem.Click += new System.EventHandler(this.aktivierenToolStripMenuItem_Click);
             // 
             // deaktivierenToolStripMenuItem
             // 
             this.deaktivierenToolStripMenuItem.Name = "deaktivierenToolStripMenuItem";
             this.deaktivierenToolStripMenuItem.Text = "deaktivieren";
+            this.deaktivierenToolStripMenuItem.Click += new System.EventHandler(this.deaktivierenToolStripMenuItem_Click);
             // 
             // lizenzsierungToolStripMenuItem
             // 
@@ -428,6 +431,7 @@ namespace TT_Display
             // 
             this.onlineHilfeToolStripMenuItem.Name = "onlineHilfeToolStripMenuItem";
             this.onlineHilfeToolStripMenuItem.Text = "Online-Hilfe";
+            this.onlineHilfeToolStripMenuItem.Click += new System.EventHandler(this.onlineHilfeToolStripMenuItem_Click);
             // 
             // barcodeScannerToolStripMenuItem1
             // 
@@ -877,6 +881,7 @@ namespace TT_Display
             this.btnTeamlistNewCancel.Name = "btnTeamlistNewCancel";
             this.btnTeamlistNewCancel.Size = new System.Drawing.Size(85, 25);
             this.btnTeamlistNewCancel.Text = "Abbrechen";
+            this.btnTeamlistNewCancel.Click += new System.EventHandler(this.btnTeamlistNewCancel_Click);
             // 
             // gbTeamlistEmptyDesc
             // 
@@ -1079,11 +1084,13 @@ namespace TT_Display
             // 
             this.tsBtnStartNoUp.Name = "tsBtnStartNoUp";
             this.tsBtnStartNoUp.Text = "auf";
+            this.tsBtnStartNoUp.Click += new System.EventHandler(this.tsBtnStartNoPos_Click);
             // 
             // tsBtnStartNoDown
             // 
             this.tsBtnStartNoDown.Name = "tsBtnStartNoDown";
             this.tsBtnStartNoDown.Text = "ab";
+            this.tsBtnStartNoDown.Click += new System.EventHandler(this.tsBtnStartNoPos_Click);
             // 
             // toolStripLabel2
             // 
@@ -1094,11 +1101,13 @@ namespace TT_Display
             // 
             this.tsBtnStartPosUp.Name = "tsBtnStartPosUp";
             this.tsBtnStartPosUp.Text = "auf";
+            this.tsBtnStartPosUp.Click += new System.EventHandler(this.tsBtnStartNoPos_Click);
             // 
             // tsBtnStartPosDown
             // 
             this.tsBtnStartPosDown.Name = "tsBtnStartPosDown";
             this.tsBtnStartPosDown.Text = "ab";
+            this.tsBtnStartPosDown.Click += new System.EventHandler(this.tsBtnStartNoPos_Click);
             // 
             // toolStripLabel5
             // 
@@ -2078,6 +2087,7 @@ namespace TT_Display
             // 
             this.tsBtnBarcode.Name = "tsBtnBarcode";
             this.tsBtnBarcode.Text = "Barcode-Scanner";
+            this.tsBtnBarcode.Click += new System.EventHandler(this.tsBtnBarcode_Click);
             // 
             // toolStripLabel8
             // 
@@ -2101,11 +2111,13 @@ namespace TT_Display
             // 
             this.ermittelteWerteLöschenToolStripMenuItem.Name = "ermittelteWerteLöschenToolStripMenuItem";
             this.ermittelteWerteLöschenToolStripMenuItem.Text = "Ermittelte Werte löschen";
+            this.ermittelteWerteLöschenToolStripMenuItem.Click += new System.EventHandler(this.ermittelteWerteLöschenToolStripMenuItem_Click);
             // 
             // tsmiScanListClear
             // 
             this.tsmiScanListClear.Name = "tsmiScanListClear";
             this.tsmiScanListClear.Text = "Scan-Liste löschen";
+            this.tsmiScanListClear.Click += new System.EventHandler(this.tsmiScanListClear_Click);
             // 
             // ctxEditMenu
             // 

@@ -395,6 +395,15 @@ namespace TT_Display {
 					if(!Directory.Exists(this.tbConfigReportPath.Text)) {
 						Directory.CreateDirectory(this.tbConfigReportPath.Text);
 					}
+
+					// The report templates are copied the same way, only when missing.
+					if(!System.IO.File.Exists(tbConfigReportPath.Text + @"\startliste.rpc")) {
+						System.IO.File.Copy(startUpPath + @"\report\startliste.rpc", tbConfigReportPath.Text + @"\startliste.rpc", false);
+					}
+
+					if(!System.IO.File.Exists(tbConfigReportPath.Text + @"\barcodes.rpc")) {
+						System.IO.File.Copy(startUpPath + @"\report\barcodes.rpc", tbConfigReportPath.Text + @"\barcodes.rpc", false);
+					}
 				}
 			} catch(Exception error) {
 				ex = error;

@@ -242,6 +242,11 @@ namespace AgilityDbBib
             aendern();
             return hundName;
         }
+        public DBAttrInt getStartNrAttr()
+        {
+            aendern();
+            return startNr;
+        }
         public DBAttrInt getStartPosAttr()
         {
             aendern();
