@@ -90,7 +90,7 @@ namespace Tests
             Assert.Equal("32.15", row[16]);
             Assert.Equal(2L, row[14]);
             Assert.Equal("1", row[17]);
-            Assert.Equal(DBNull.Value, row[15]);
+            Assert.Equal(0L, row[15]);
             int id = Convert.ToInt32(row["id"]);
             Assert.Equal("Vorname7", TeilnehmerDisplay.getTeilnehmerById(dbCon, id).getHfVornameAttr().toString());
 

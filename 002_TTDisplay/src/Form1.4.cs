@@ -662,8 +662,8 @@ namespace TT_Display
                     colNr = 26;
 
                 // Fehler sits one column before Verweigerungen in each block: 14, 18, 22, 26. An
-                // empty or DBNull cell converts to 0, while a non-numeric text or a value above
-                // 32767 makes Convert.ToInt16 throw.
+                // empty cell converts to 0, while a DBNull cell, a non-numeric text or a value
+                // above 32767 makes Convert.ToInt16 throw.
                 int verweigerungen = Convert.ToInt16(Convert.ToInt16(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value));
                 int result = sender.Equals(btnFehlerPlus) ? verweigerungen + 1 : verweigerungen > 0 ? verweigerungen - 1 : 0;
                 dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value = result;

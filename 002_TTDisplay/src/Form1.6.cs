@@ -329,9 +329,9 @@ namespace TT_Display
 
         private void dgvTeilnehmer_RowLeave(object sender, DataGridViewCellEventArgs e)
         {
-            // Results are written back only when more than one row is selected. The data comes
-            // from the first selected row, and column 3 is read again as the start number.
-            if (rowIndex < dgvTeilnehmer.Rows.Count && dgvTeilnehmer.SelectedRows.Count > 1)
+            // Results are written back only while a row is selected. The data comes from the
+            // first selected row, and column 3 is read again as the start number.
+            if (rowIndex < dgvTeilnehmer.Rows.Count && dgvTeilnehmer.SelectedRows.Count > 0)
             {
                 TeilnehmerDisplay teilnehmer = AgilityDbBib.TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, Convert.ToInt16(dgvTeilnehmer.SelectedRows[0].Cells[3].Value), wkId);
                 if (teilnehmer != null)

@@ -204,6 +204,17 @@ namespace AgilityDbBib
                 return null;
             }
             TeilnehmerDisplay teilnehmer = new TeilnehmerDisplay();
+            // Ergebnisse beginnen ungelaufen: 0 Fehler, 0 Verweigerungen, Laufzeit "0.00", nicht disqualifiziert
+            foreach (DBAttrBasis attribut in new DBAttrBasis[] { teilnehmer.fehlerA1, teilnehmer.verweigerungenA1, teilnehmer.disA1,
+                teilnehmer.fehlerJ1, teilnehmer.verweigerungenJ1, teilnehmer.disJ1, teilnehmer.fehlerO1, teilnehmer.verweigerungenO1,
+                teilnehmer.disO1, teilnehmer.fehlerS1, teilnehmer.verweigerungenS1, teilnehmer.disS1 })
+            {
+                attribut.setValue("0");
+            }
+            teilnehmer.laufzeitA1.setValue("0.00");
+            teilnehmer.laufzeitJ1.setValue("0.00");
+            teilnehmer.laufzeitO1.setValue("0.00");
+            teilnehmer.laufzeitS1.setValue("0.00");
             teilnehmer.startNr.setValue(startNr);
             teilnehmer.hfVorname.setValue(hfVorname);
             teilnehmer.hfNachname.setValue(hfNachname);
