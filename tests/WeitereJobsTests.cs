@@ -66,6 +66,31 @@ namespace Tests
         }
 
         [Fact]
+        public void A3ZeitenAusDemBestenA1Lauf()
+        {
+            starten();
+            neueListe("Liste", 3, 1);
+            int wkId = Wettkampf.getWettkampfByName(dbCon, "Liste").getWkIdAttr().intValue();
+            string[] zeiten = { "", "32.15", "30.00" };
+            for (int startNr = 2; startNr <= 3; startNr++)
+            {
+                TeilnehmerDisplay t = TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, startNr, wkId);
+                t.getALaufAttr().setValue("A3");
+                t.getLaufzeitA1Attr().setValue(zeiten[startNr - 1]);
+                t.getFehlerA1Attr().setValue(startNr - 2);
+                t.syncMitDB(dbCon);
+            }
+            wettkampfStarten();
+            feld<ComboBox>("cbDisziplin").SelectedItem = "A3";
+            // beim Aufruf des naechsten Starters (RowEnter) kommen die Zeiten aus den A1-Laeufen
+            feld<BindingSource>("bs").MoveNext();
+            // Faktor 1,2 auf den fehlerfreien Lauf 32,15 s: Standardzeit 38, Maximalzeit (1,2 + 0,3) x 32,15 = 48
+            Assert.Equal("1,2", feld<TextBox>("tbMultiplikator").Text);
+            Assert.Equal("38", feld<TextBox>("tbStdZeit").Text);
+            Assert.Equal("48", feld<TextBox>("tbMaxZeit").Text);
+        }
+
+        [Fact]
         public void DatensicherungSpaltenWieAttributvektor()
         {
             starten();

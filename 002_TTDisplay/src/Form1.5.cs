@@ -444,6 +444,9 @@ namespace TT_Display
                                 {
 
                                     var zeitString = row.Cells[$"Laufzeit_{disTry}"].Value.ToString();
+                                    // The timing writes seconds.hundredths, e.g. "83.40"; it is
+                                    // read as "0:83:40".
+                                    zeitString = Regex.Replace(zeitString, @"^(\d+)[.,](\d+)$", "0:$1:$2");
 
                                     // The run time is read as minutes:seconds:fraction. For
                                     // example, "1:23:4" gives 1 × 60 = 60 from the minutes and
@@ -452,7 +455,7 @@ namespace TT_Display
                                         (Convert.ToSingle(Regex.Replace(zeitString,
                                              @"(\d+):\d+:\d+", "$1,00")) * 60.0f);
                                     var zeit = (float) Convert.ToSingle(Regex.Replace(zeitString,
-                                                   @"\d+:(\d+):(\d)+", "$1,$2")) + minuten;
+                                                   @"\d+:(\d+):(\d+)", "$1,$2")) + minuten;
 
                                     int tmpStdZeit = Convert.ToInt16(tbStdZeit.Text);
                                     float tmpMulti = Convert.ToSingle(tbMultiplikator.Text);
