@@ -139,7 +139,10 @@ namespace TT_Display
         private void dgv_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
             DataGridView dgv = (DataGridView)sender;
-            DataView dv = ((BindingSource)dgv.DataSource).List as DataView;
+            BindingSource quelle = dgv.DataSource as BindingSource;
+            DataView dv = quelle == null ? null : quelle.List as DataView;
+            if (dv == null)
+                return;
             List<DataGridViewColumn> comboColumns = dgv.Columns.OfType<DataGridViewComboBoxColumn>().Cast<DataGridViewColumn>()
                 .OrderBy(c => dv.Table.Columns.IndexOf(c.DataPropertyName)).ToList();
             if (comboColumns.All(c => c.Index == dv.Table.Columns.IndexOf(c.DataPropertyName)))
