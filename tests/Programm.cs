@@ -70,6 +70,14 @@ namespace Tests
             Application.DoEvents();
         }
 
+        /* Klick auf den Start-Button (btnRunning reagiert auf MouseDown), der gerade den Text zeigt */
+        public void klick(string text)
+        {
+            Button btnRunning = feld<Button>("btnRunning");
+            Xunit.Assert.Equal(text, btnRunning.Text);
+            aufruf("btnRunning_MouseDown", btnRunning, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        }
+
         public T feld<T>(string name)
         {
             return (T)typeof(Form1).GetField(name, ALLE).GetValue(form);

@@ -88,13 +88,6 @@ namespace Tests
             Assert.Equal("---", feld<Label>("lReadyTeilnehmer3").Text);
         }
 
-        private void klick(string text)
-        {
-            Button btnRunning = feld<Button>("btnRunning");
-            Assert.Equal(text, btnRunning.Text);
-            aufruf("btnRunning_MouseDown", btnRunning, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        }
-
         [Fact]
         public void LaufInDerSimulationZeitnehmen()
         {
