@@ -42,9 +42,7 @@ namespace Tests
         public DBFrameworkTests()
         {
             dbCon = new DBConnect(datei);
-            dbCon.getCon().Open();
-            SQLObjekt.executeUpdate(dbCon, "CREATE TABLE hund (id INTEGER PRIMARY KEY, name TEXT, alter_ INTEGER)");
-            dbCon.close();
+            Starterdatenbank.ausfuehren(dbCon, "CREATE TABLE hund (id INTEGER PRIMARY KEY, name TEXT, alter_ INTEGER)");
             new TestHund(1, "Rex", 3).syncMitDB(dbCon);
             new TestHund(2, "O'Malley", 7).syncMitDB(dbCon);
             new TestHund(3, "Bello", -1).syncMitDB(dbCon);
