@@ -15,6 +15,7 @@ namespace Tests
     {
         private Process socat;
         private FileStream basis;
+        private FileStream basisLesen;
         private StringBuilder gesendet = new StringBuilder();
 
         private void verbinden()
@@ -26,12 +27,14 @@ namespace Tests
             {
                 Thread.Sleep(100);
             }
-            basis = new FileStream(basisPfad, FileMode.Open, FileAccess.ReadWrite);
+            // getrennte Streams: ein FileStream ist nicht fuer gleichzeitiges Lesen und Schreiben gedacht
+            basis = new FileStream(basisPfad, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+            basisLesen = new FileStream(basisPfad, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
             Thread leser = new Thread(delegate ()
             {
                 byte[] puffer = new byte[256];
                 int n;
-                while ((n = basis.Read(puffer, 0, puffer.Length)) > 0)
+                while ((n = basisLesen.Read(puffer, 0, puffer.Length)) > 0)
                 {
                     lock (gesendet)
                     {
@@ -52,13 +55,29 @@ namespace Tests
             byte[] daten = Encoding.ASCII.GetBytes(frames + "\r");
             basis.Write(daten, 0, daten.Length);
             basis.Flush();
-            Thread.Sleep(200);
-            Thread thread = new Thread(delegate () { aufruf("serialPort1_DataReceived", feld<SerialPort>("serialPort1"), null); });
+            SerialPort port = feld<SerialPort>("serialPort1");
+            for (int i = 0; i < 100 && port.BytesToRead < daten.Length; i++)
+            {
+                Thread.Sleep(50);
+            }
+            Exception fehler = null;
+            Thread thread = new Thread(delegate ()
+            {
+                try
+                {
+                    aufruf("serialPort1_DataReceived", port, null);
+                }
+                catch (Exception ex)
+                {
+                    fehler = ex;
+                }
+            });
             thread.Start();
             while (thread.IsAlive)
             {
                 Application.DoEvents();
             }
+            Assert.Null(fehler);
         }
 
         [Fact]
@@ -100,11 +119,22 @@ namespace Tests
             klick("Start freigeben");
             klick("Manuell starten");
             klick("Manuell stoppen");
-            Thread.Sleep(200);
+            for (int i = 0; i < 100 && !gesendetEnthaelt("<20 00 05 00000001>\r"); i++)
+            {
+                Thread.Sleep(50);
+            }
             lock (gesendet)
             {
                 Assert.Contains("<20 00 04 00000001>\r", gesendet.ToString());
                 Assert.Contains("<20 00 05 00000001>\r", gesendet.ToString());
+            }
+        }
+
+        private bool gesendetEnthaelt(string frame)
+        {
+            lock (gesendet)
+            {
+                return gesendet.ToString().Contains(frame);
             }
         }
 
