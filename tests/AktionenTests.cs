@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AgilityDbBib;
 using Xunit;
@@ -26,6 +27,8 @@ namespace Tests
             feld<ToolStripButton>("tsBtnStartNoUp").PerformClick();
             Assert.Equal("1", TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, 2, wk()).getHfNachnameAttr().toString());
             Assert.Equal("2", TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, 1, wk()).getHfNachnameAttr().toString());
+            // der neu gebundene Editor zeigt die Spalten in der Reihenfolge der Tabelle
+            Assert.All(feld<DataGridView>("dgvEditTeamlist").Columns.Cast<DataGridViewColumn>(), c => Assert.Equal(c.Index, c.DisplayIndex));
 
             feld<BindingSource>("bs").Position = 2;
             feld<ToolStripButton>("tsBtnStartPosDown").PerformClick();

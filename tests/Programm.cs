@@ -17,8 +17,18 @@ namespace Tests
         private const BindingFlags ALLE = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
         public Form1 form;
 
+        /* Anfangswerte der statischen Werttyp-Felder von Form1, vor jedem Test */
+        private static Dictionary<FieldInfo, object> anfangswerte = new Dictionary<FieldInfo, object>();
+
         static Programm()
         {
+            foreach (FieldInfo f in typeof(Form1).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+            {
+                if (!f.IsLiteral && !f.IsInitOnly)
+                {
+                    anfangswerte[f] = f.FieldType.IsValueType ? f.GetValue(null) : null;
+                }
+            }
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", RegistryOrdner);
             // wie stubs/host-registry.sh: die (leere) Geraeteliste von Windows
             Directory.CreateDirectory(Path.Combine(RegistryOrdner, "LocalMachine", "system", "currentcontrolset", "enum"));
@@ -37,15 +47,10 @@ namespace Tests
         /* Jeder Test startet wie ein neuer Prozess: die statischen Felder von Form1 bekommen ihre Anfangswerte */
         public Form1 starten()
         {
-            foreach (FieldInfo f in typeof(Form1).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
+            foreach (KeyValuePair<FieldInfo, object> anfangswert in anfangswerte)
             {
-                if (!f.IsLiteral && !f.IsInitOnly)
-                {
-                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                }
+                anfangswert.Key.SetValue(null, anfangswert.Value);
             }
-            typeof(Form1).GetField("bereit", ALLE).SetValue(null, true);
-            typeof(Form1).GetField("inch", ALLE).SetValue(null, 25.4f);
             form = new Form1();
             form.Show();
             Application.DoEvents();
@@ -112,7 +117,15 @@ namespace Tests
                 foreach (Form f in offen)
                 {
                     dialoge++;
-                    f.DialogResult = antwort;
+                    // OK wie mit Enter: Monos Dateidialog uebernimmt den Dateinamen nur ueber seinen Standard-Button
+                    if (antwort == DialogResult.OK && f.AcceptButton != null)
+                    {
+                        f.AcceptButton.PerformClick();
+                    }
+                    else
+                    {
+                        f.DialogResult = antwort;
+                    }
                 }
             };
             timer.Start();

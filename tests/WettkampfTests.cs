@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AgilityDbBib;
@@ -72,6 +73,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AutoLadenBeginntBeiDerErstenZeile()
+        {
+            starten();
+            feld<CheckBox>("cbTeamlistAutoLoad").Checked = true;
+            neueListe("Liste", 10, 21);
+            wettkampfStarten();
+            Assert.True(feld<Panel>("panelErgebnisse").Visible);
+            Assert.Equal(0, feld<BindingSource>("bs").Position);
+            Assert.Equal("21", feld<Label>("lNextTeilnehmer").Text);
+        }
+
+        [Fact]
         public void WettkampfStartenZeigtDisziplinenUndAufruf()
         {
             starten();
@@ -107,12 +120,22 @@ namespace Tests
             Assert.Matches(@"^1\.[0-9]{2}$", zeit);
             feld<Button>("btnFehlerPlus").PerformClick();
             feld<Button>("btnVerwPlus").PerformClick();
-            feld<BindingSource>("bs").MoveNext();
+            // der naechste Starter wird aufgerufen, der Lauf steht in der Historie
+            klick("Start freigeben");
+            Assert.Equal(1, feld<BindingSource>("bs").Position);
             TeilnehmerDisplay t = teilnehmer(1);
             Assert.Equal(zeit, t.getLaufzeitA1Attr().toString());
             Assert.Equal(1, t.getFehlerA1Attr().intValue());
             Assert.Equal(1, t.getVerweigerungA1Attr().intValue());
             Assert.Equal(0, t.getDisA1Attr().intValue());
+            Assert.Equal("1\t     1\t\t" + zeit + "\t1\t1\t", feld<RichTextBox>("rtHistorie").Text.TrimEnd('\n'));
+
+            // Export als Text, wie ihn der Dialog mit Dateiname und Filter "txt" liefert
+            SaveFileDialog dialog = feld<SaveFileDialog>("sFileDlg");
+            dialog.FileName = Path.Combine(Ordner, "historie.txt");
+            dialog.FilterIndex = 1;
+            mitDialog(DialogResult.OK, delegate { feld<Button>("button13").PerformClick(); });
+            Assert.Contains("1\t     1\t\t" + zeit, File.ReadAllText(dialog.FileName));
         }
 
         [Fact]

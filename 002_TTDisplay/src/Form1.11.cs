@@ -453,23 +453,22 @@ namespace TT_Display
 			Settings st = Settings.getSettings (dbCon);
             if (st == null) {
             	int selast = cbTeamlistAutoLoad.Checked ? 1 : 0;
-                st = Settings.getNeueSettings(dbCon, wkId, selast, cbDisziplin.Text,cbGruppe.Text,1,1);
+                st = Settings.getNeueSettings(dbCon, wkId, selast, cbDisziplin.Text,cbGruppe.Text,0,1);
             }
             st.syncMitDB(dbCon);
             
             DataTable starterList = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // If the settings belong to another competition, they are replaced with values from
-            // the first starter (A_Lauf, Gruppe and StartNr). This needs at least one starter in the
-            // list.
+            // the first starter (A_Lauf and Gruppe) and grid row 0. This needs at least one starter
+            // in the list.
             if (st.getWkIdAttr().intValue() != wkId)
             {
                 st.loeschen();
                 st.syncMitDB(dbCon);
                 string dst = starterList.Rows[0]["A_Lauf"].ToString();
                 string grp = starterList.Rows[0]["Gruppe"].ToString();
-                int af = (int)Convert.ToInt64(starterList.Rows[0]["StartNr"].ToString());
 
-                st = Settings.getNeueSettings(dbCon, wkId, 1, dst, grp, af, 1);
+                st = Settings.getNeueSettings(dbCon, wkId, 1, dst, grp, 0, 1);
                 st.syncMitDB(dbCon);
             }
             setDgvTeilnehmerListe(starterList, true);

@@ -134,7 +134,7 @@ namespace TT_Display
         /// <summary>
         /// Mono bindet ein Grid bei jeder Änderung der Tabelle neu und stellt die Combobox-Spalten
         /// dabei nach vorne. Sie kommen wieder an die Stelle ihrer Tabellenspalte, denn die
-        /// Zellen werden über feste Indizes gelesen.
+        /// Zellen werden über feste Indizes gelesen; die Anzeige folgt dem Index.
         /// </summary>
         private void dgv_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
@@ -145,12 +145,15 @@ namespace TT_Display
                 return;
             List<DataGridViewColumn> comboColumns = dgv.Columns.OfType<DataGridViewComboBoxColumn>().Cast<DataGridViewColumn>()
                 .OrderBy(c => dv.Table.Columns.IndexOf(c.DataPropertyName)).ToList();
-            if (comboColumns.All(c => c.Index == dv.Table.Columns.IndexOf(c.DataPropertyName)))
+            if (comboColumns.All(c => c.Index == dv.Table.Columns.IndexOf(c.DataPropertyName) && c.DisplayIndex == c.Index))
                 return;
             foreach (DataGridViewColumn column in comboColumns)
                 dgv.Columns.Remove(column);
             foreach (DataGridViewColumn column in comboColumns)
                 dgv.Columns.Insert(dv.Table.Columns.IndexOf(column.DataPropertyName), column);
+            // Each column in turn moves to the end, so the display follows the index.
+            foreach (DataGridViewColumn column in dgv.Columns)
+                column.DisplayIndex = dgv.Columns.Count - 1;
         }
 
         /// <summary>
@@ -606,7 +609,16 @@ namespace TT_Display
         {
             // Moves on while another row follows. At the last starter, the row-leave handler is
             // called directly so the last result is also stored, because the position does not
-            // change there.
+            // change there. Before that, the finished starter gets a history line in the columns
+            // of the export header.
+            string kz = cbDisziplin.Text.StartsWith("A") ? "A1" : cbDisziplin.Text.StartsWith("J") ? "J1" : cbDisziplin.Text.StartsWith("O") ? "O1" : "S1";
+            DataGridViewRow row = dgvTeilnehmer.SelectedRows[0];
+            lfdNo++;
+            startNo = Convert.ToInt16(row.Cells["StartNr"].Value);
+            verweigerungen = Convert.ToInt16(row.Cells["Verweigerungen_" + kz].Value);
+            fehler = Convert.ToInt16(row.Cells["Fehler_" + kz].Value);
+            writeHistorie(String.Format("{0}\t     {1}\t\t{2}\t{3}\t{4}\t{5}\n", lfdNo, startNo,
+                row.Cells["Laufzeit_" + kz].Value, verweigerungen, fehler, row.Cells["Dis_" + kz].Value));
             if (bs.Position + 1 < dgvTeilnehmer.Rows.Count)
                 bs.MoveNext();
             else

@@ -575,24 +575,23 @@ namespace TT_Display
             if (settings == null)
             {
                 int loadAuto = cbTeamlistAutoLoad.Checked ? 1 : 0;
-                settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId, loadAuto, cbDisziplin.Text, cbGruppe.Text, 1, 1);
+                settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId, loadAuto, cbDisziplin.Text, cbGruppe.Text, 0, 1);
             }
             settings.syncMitDB(dbCon);
             wkId = AgilityDbBib.Wettkampf.getWettkampfByName(dbCon, cbTeamlistauswahl.Text).getWkIdAttr().intValue();
             DataTable teilnehmer = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // The settings are replaced whenever the chosen competition differs from the stored
-            // one, or the call came from code with null args. The new settings point to the first
-            // entrant's A run, group and start number, so the list must hold at least one entrant
-            // at this point.
+            // one, or the call came from code with null args. The new settings take the first
+            // entrant's A run and group and point to grid row 0, so the list must hold at least
+            // one entrant at this point.
             if ((settings.getWkIdAttr().intValue() != wkId) || e == null)
             {
                 settings.loeschen();
                 settings.syncMitDB(dbCon);
                 string disz = teilnehmer.Rows[0]["A_Lauf"].ToString();
                 string group = teilnehmer.Rows[0]["Gruppe"].ToString();
-                int start = Convert.ToInt16(teilnehmer.Rows[0]["StartNr"].ToString());
                 settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId,
-                        1, disz, group, start, 1);
+                        1, disz, group, 0, 1);
                 settings.syncMitDB(dbCon);
             }
 
@@ -649,7 +648,7 @@ namespace TT_Display
             int loadAuto = cbTeamlistAutoLoad.Checked ? 1 : 0;
             if (settings == null)
             {
-                settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId, loadAuto, cbDisziplin.Text, cbGruppe.Text, 1, 1);
+                settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId, loadAuto, cbDisziplin.Text, cbGruppe.Text, 0, 1);
             }
             settings.getAutoLoadAttr().setValue(loadAuto);
             settings.syncMitDB(dbCon);

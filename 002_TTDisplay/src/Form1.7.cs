@@ -299,21 +299,20 @@ namespace TT_Display
             {
                 // When no settings row exists yet, one is created with competition id 0. The next
                 // check then replaces it with settings for the imported competition.
-                setting = Settings.getNeueSettings(dbCon, 0, 1, "A1", "Small", 1, 1);
+                setting = Settings.getNeueSettings(dbCon, 0, 1, "A1", "Small", 0, 1);
                 setting.syncMitDB(dbCon);
             }
             datatable = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // Settings belonging to another competition are deleted and rebuilt from the first
-            // participant of the list, sorted by StartNr. Its A_Lauf, Gruppe and StartNr supply
-            // the values.
+            // participant of the list, sorted by StartNr. Its A_Lauf and Gruppe supply the values;
+            // the start position is grid row 0.
             if (setting.getWkIdAttr().intValue() != wkId)
             {
                 setting.loeschen();
                 setting.syncMitDB(dbCon);
                 String sGruppe = datatable.Rows[0]["Gruppe"].ToString();
                 String lauf = datatable.Rows[0]["A_Lauf"].ToString();
-                int iStart = Convert.ToInt16(datatable.Rows[0]["StartNr"].ToString());
-                setting = Settings.getNeueSettings(dbCon, wkId, 1, lauf, sGruppe, iStart, 1);
+                setting = Settings.getNeueSettings(dbCon, wkId, 1, lauf, sGruppe, 0, 1);
                 setting.syncMitDB(dbCon);
             }
             // The grid is filled before the navigator is bound, so bs already reflects the new

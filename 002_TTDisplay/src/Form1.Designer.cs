@@ -2163,6 +2163,7 @@ namespace TT_Display
             // 
             // sFileDlg
             // 
+            this.sFileDlg.Filter = "Text (*.txt)|*.txt|Rich Text (*.rtf)|*.rtf";
             // 
             // folderDlg
             // 
