@@ -14,6 +14,7 @@ namespace Tests
     public class SeitenDruck : PrintController
     {
         public List<string> seiten = new List<string>();
+        public List<Bitmap> bilder = new List<Bitmap>();
         private Func<string> report;
 
         public SeitenDruck(Func<string> report)
@@ -24,7 +25,8 @@ namespace Tests
         public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
         {
             seiten.Add(report());
-            return Graphics.FromImage(new Bitmap(850, 1170));
+            bilder.Add(new Bitmap(850, 1170));
+            return Graphics.FromImage(bilder[bilder.Count - 1]);
         }
     }
 
@@ -56,9 +58,19 @@ namespace Tests
             string seite = Assert.Single(druck.seiten);
             Assert.Contains("<content>Startliste A1 Small</content>", seite);
             Assert.Contains("<content>Seite 1 von 1</content>", seite);
-            Assert.Contains("<txtpos-y>2700</txtpos-y><content>5</content>", seite);
-            Assert.Contains("<txtpos-y>2700</txtpos-y><content>Starter 1</content>", seite);
-            Assert.Contains("<txtpos-y>3900</txtpos-y><content>Hund 3</content>", seite);
+            Assert.Contains("<txtpos-y>27</txtpos-y><content>5</content>", seite);
+            Assert.Contains("<txtpos-y>27</txtpos-y><content>Starter 1</content>", seite);
+            Assert.Contains("<txtpos-y>39</txtpos-y><content>Hund 3</content>", seite);
+            // die Zeile des ersten Starters (27 mm unter dem Rand) ist gedruckt
+            int dunkel = 0;
+            for (int x = 40; x < 400; x++)
+            {
+                for (int y = 110; y < 135; y++)
+                {
+                    dunkel += druck.bilder[0].GetPixel(x, y).A > 128 ? 1 : 0;
+                }
+            }
+            Assert.True(dunkel > 50, dunkel + " dunkle Pixel");
         }
 
         [Fact]
@@ -70,15 +82,11 @@ namespace Tests
             Assert.Contains("<content>Starter 2</content>", druck.seiten[0]);
             Assert.DoesNotContain("Starter 3", druck.seiten[0]);
             Assert.Contains("<content>Seite 2 von 2</content>", druck.seiten[1]);
-            Assert.Contains("<txtpos-y>2700</txtpos-y><content>Starter 3</content>", druck.seiten[1]);
+            Assert.Contains("<txtpos-y>27</txtpos-y><content>Starter 3</content>", druck.seiten[1]);
         }
 
-        [Fact]
-        public void BarcodeEtiketten()
+        private string etikettenDrucken(string startnummern)
         {
-            File.WriteAllText(Path.Combine(Ordner, "barcodes.rpc"), vorlage("barcodes.rpc"));
-            starten();
-            neueListe("Liste", 2, 7);
             feld<ToolStripMenuItem>("barcodesDruckenToolStripMenuItem").PerformClick();
             FormPrintBarcode etiketten = null;
             foreach (Form f in Application.OpenForms)
@@ -88,16 +96,35 @@ namespace Tests
                     etiketten = (FormPrintBarcode)f;
                 }
             }
+            etiketten.tbFromTo.Text = startnummern;
             SeitenDruck druck = new SeitenDruck(delegate { return FormPrintBarcode.report; });
             FieldInfo prtDoc = typeof(FormPrintBarcode).GetField("prtDoc", BindingFlags.NonPublic | BindingFlags.Instance);
             ((PrintDocument)prtDoc.GetValue(etiketten)).PrintController = druck;
             Button btnPrint = (Button)typeof(FormPrintBarcode).GetField("btnPrint", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(etiketten);
             mitDialog(DialogResult.OK, delegate { btnPrint.PerformClick(); });
-            string seite = Assert.Single(druck.seiten);
-            Assert.Contains("<content>7</content>", seite);
-            Assert.Contains("<content>*007*</content>", seite);
-            Assert.Contains("<content>*008*</content>", seite);
+            etiketten.Close();
             Assert.Equal("", FormPrintBarcode.report.Trim());
+            return Assert.Single(druck.seiten);
+        }
+
+        [Fact]
+        public void BarcodeEtikettenFuerBereichUndEinzelnummern()
+        {
+            File.WriteAllText(Path.Combine(Ordner, "barcodes.rpc"), vorlage("barcodes.rpc"));
+            starten();
+            neueListe("Liste", 4, 1);
+            string seite = etikettenDrucken("2 - 3");
+            Assert.Contains("<content>2</content>", seite);
+            Assert.Contains("<content>*002*</content>", seite);
+            Assert.Contains("<content>*003*</content>", seite);
+            Assert.DoesNotContain("*001*", seite);
+            Assert.DoesNotContain("*004*", seite);
+
+            seite = etikettenDrucken("1;3");
+            Assert.Contains("<content>*001*</content>", seite);
+            Assert.Contains("<content>*003*</content>", seite);
+            Assert.DoesNotContain("*002*", seite);
+            Assert.DoesNotContain("*004*", seite);
         }
     }
 }

@@ -188,10 +188,10 @@ namespace TT_Display
         private static string ExportPath;
 
         /// <summary>
-        /// This is millimetres per inch. It converts between millimetre sizes and the inch-based
-        /// units of System.Drawing printing.
+        /// Millimetres divided by this give hundredths of an inch, the unit of MarginBounds and of
+        /// the default printer Graphics: 10 mm / 0.254 = 39.37.
         /// </summary>
-        private static float inch = 25.4f;
+        private static float inch = 0.254f;
 
         /// <summary>
         /// These are captured once, when the type is first used. They are not refreshed, so a

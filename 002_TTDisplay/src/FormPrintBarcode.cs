@@ -843,8 +843,8 @@ namespace TT_Display
 		private void checkForPrintingNumbers()
 		{
 			string tbStr						= Regex.Replace(this.tbFromTo.Text, " ", "");
-            char[] delimiters                   = new char[] {','};
-            string[] tbList                     = this.tbFromTo.Text.Split(delimiters);
+            char[] delimiters                   = new char[] {';'};
+            string[] tbList                     = tbStr.Split(delimiters);
             DataRow dtRow;
             if (dt != null && dt.Rows.Count > 0)
             {
