@@ -32,6 +32,8 @@ namespace Tests
         public static DataTable sucheOrder(DBConnect dbCon, ArrayList attr) { return sucheInDB(dbCon, attr, "", " ORDER BY id", "hund"); }
         public static DataTable groesster(DBConnect dbCon, ArrayList attr) { return sucheGroesstenWertInDB1(dbCon, "alter_", attr, "hund"); }
         public static DataTable kleinster(DBConnect dbCon, ArrayList attr) { return sucheKleinstenWertInDB1(dbCon, "alter_", attr, "hund"); }
+        public static string groessterWert(DBConnect dbCon, ArrayList attr) { return sucheGroesstenWertInDB2(dbCon, "alter_", attr, "hund"); }
+        public static DataTable sucheWo(DBConnect dbCon, string whereClause) { return sucheInDB(dbCon, new ArrayList(), whereClause, "hund"); }
     }
 
     public class DBFrameworkTests : IDisposable
@@ -92,6 +94,20 @@ namespace Tests
             Assert.Equal("O'Malley", suche(new DBAttrText(TestHund.NAME), DBAttrBasis.GLEICH, "O'Malley").Rows[0]["name"]);
             Assert.Equal("3", suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GLEICH, "").Rows[0]["id"].ToString());
             Assert.Equal(2, suche(new DBAttrInt(TestHund.ALTER), DBAttrBasis.UNGLEICH, "").Rows.Count);
+            new TestHund(4, "Rex-1", -12).syncMitDB(dbCon);
+            dt = suche(new DBAttrInt(TestHund.ID), DBAttrBasis.GLEICH, "4");
+            Assert.Equal("Rex-1", dt.Rows[0]["name"]);
+            Assert.Equal(-12L, dt.Rows[0]["alter_"]);
+        }
+
+        [Fact]
+        public void FehlerWerdenGemeldetUndDieVerbindungGeschlossen()
+        {
+            Assert.ThrowsAny<Exception>(() => new TestHund(1, "Rex", 3).syncMitDB(dbCon));
+            new TestHund(4, "Struppi", 2).syncMitDB(dbCon);
+            Assert.ThrowsAny<Exception>(() => TestHund.sucheWo(dbCon, "gibtsnicht = 1"));
+            Assert.Equal(4, SQLObjekt.executeQuery(dbCon, "SELECT * FROM hund", 0).Rows.Count);
+            Assert.Equal(2, SQLObjekt.executeQuery(dbCon, "SELECT * FROM hund", 2).Rows.Count);
         }
 
         [Fact]
@@ -116,6 +132,8 @@ namespace Tests
         {
             Assert.Equal("O'Malley", TestHund.groesster(dbCon, new ArrayList()).Rows[0]["name"]);
             Assert.Equal("Rex", TestHund.kleinster(dbCon, new ArrayList { attr(new DBAttrInt(TestHund.ALTER), DBAttrBasis.GLEICH, "3") }).Rows[0]["name"]);
+            Assert.Equal("7", TestHund.groessterWert(dbCon, new ArrayList()));
+            Assert.Equal("3", TestHund.groessterWert(dbCon, new ArrayList { attr(new DBAttrText(TestHund.NAME), DBAttrBasis.GLEICH, "Rex") }));
         }
     }
 }

@@ -23,9 +23,7 @@ namespace Tests
 
         public static void ausfuehren(DBConnect dbCon, string sqlText)
         {
-            dbCon.getCon().Open();
             SQLObjekt.executeUpdate(dbCon, sqlText);
-            dbCon.close();
         }
 
         public virtual void Dispose()

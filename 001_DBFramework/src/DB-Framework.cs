@@ -338,7 +338,7 @@ namespace DBFramework
                 sqlClause1 += attribut.getName() + trenner;
                 if (attribut.istSchluessel() && schluesselAttribute || !attribut.istSchluessel() && nichtschluesselAttribute)
                 {
-                    sqlClause2 += attribut.toSqlWert() + trenner;
+                    sqlClause2 += (attribut.toSqlWert() == "-1" ? "NULL" : attribut.toSqlWert()) + trenner;
                 }
             }
 
@@ -346,7 +346,6 @@ namespace DBFramework
             sqlClause1 = sqlClause1.Substring(0, sqlClause1.Length - trenner.Length) + ")";
             sqlClause2 = sqlClause2.Substring(0, sqlClause2.Length - trenner.Length) + ")";
 
-            sqlClause2 = sqlClause2.Replace("-1", "NULL");
             return sqlClause1 + " VALUES " + sqlClause2;
         }
 
@@ -356,8 +355,15 @@ namespace DBFramework
             SQLiteConnection con = dbCon.getCon();
             cmd = new SQLiteCommand("INSERT INTO " + getTableName() + " " + syncMitDBSqlEinfuegenText(true, true, ","), con);
             cmd.Connection.Open();
-            int result = cmd.ExecuteNonQuery();
-            cmd.Connection.Close();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
             if (result > 0)
             {
                 this.syncMitDBEinfuegenOK(dbCon);
@@ -371,8 +377,15 @@ namespace DBFramework
             SQLiteConnection con = dbCon.getCon();
             cmd = new SQLiteCommand(sqlText, con);
             cmd.Connection.Open();
-            int result = cmd.ExecuteNonQuery();
-            cmd.Connection.Close();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
             if (result > 0)
             {
                 this.syncMitDBAendernOK(dbCon);
@@ -386,8 +399,15 @@ namespace DBFramework
             SQLiteConnection con = dbCon.getCon();
             cmd = new SQLiteCommand(sqlText, con);
             cmd.Connection.Open();
-            int result = cmd.ExecuteNonQuery();
-            cmd.Connection.Close();
+            int result;
+            try
+            {
+                result = cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                cmd.Connection.Close();
+            }
             if (result > 0)
             {
                 this.syncMitDBLoeschenOK(dbCon);
@@ -666,7 +686,7 @@ namespace DBFramework
             }
             catch (Exception)
             {
-                return dt;
+                throw;
             }
             return dt;
         }
@@ -757,7 +777,7 @@ namespace DBFramework
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(sqlText, conn));
             dataAdapter.Fill(dt);
             rs = dt;
-            string result = null;
+            string result = dt.Rows[0][orderAttrName].ToString();
             return result;
         }
         
@@ -815,14 +835,22 @@ namespace DBFramework
             DataTable dt = new DataTable();
             SQLiteConnection conn = dbCon.getCon();
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(sqlText, conn));
-            dataAdapter.Fill(dt);
+            dataAdapter.Fill(0, maxRows, dt);
             return dt;
         }
         public static int executeUpdate(DBConnect dbCon, string sqlText)
         {
             SQLiteConnection conn = dbCon.getCon();
             SQLiteCommand cmd = new SQLiteCommand(sqlText, conn);
-            return cmd.ExecuteNonQuery();
+            conn.Open();
+            try
+            {
+                return cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
     }
 
