@@ -34,6 +34,11 @@ namespace Tests
             feld<ToolStripButton>("tsBtnStartPosDown").PerformClick();
             Assert.Equal(1, TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, 3, wk()).getStartPosAttr().intValue());
             Assert.Equal(3, TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, 2, wk()).getStartPosAttr().intValue());
+
+            // ein einzelner Starter hat keinen Nachfolger zum Tauschen
+            neueListe("Einer", 1, 1);
+            Assert.False(feld<ToolStripButton>("tsBtnStartNoUp").Enabled);
+            Assert.False(feld<ToolStripButton>("tsBtnStartPosUp").Enabled);
         }
 
         [Fact]

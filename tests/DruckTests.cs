@@ -83,9 +83,17 @@ namespace Tests
             Assert.DoesNotContain("Starter 3", druck.seiten[0]);
             Assert.Contains("<content>Seite 2 von 2</content>", druck.seiten[1]);
             Assert.Contains("<txtpos-y>27</txtpos-y><content>Starter 3</content>", druck.seiten[1]);
+            Assert.Contains("<content>Startliste A1 Small</content>", druck.seiten[1]);
         }
 
-        private string etikettenDrucken(string startnummern)
+        [Fact]
+        public void StartlisteVolleLetzteSeiteUndUnbekannteElemente()
+        {
+            SeitenDruck druck = startlisteDrucken(vorlage("startliste.rpc").Replace("r=40", "r=3").Replace("</header>", "<logo>TT</logo></header>"));
+            Assert.Contains("<content>Seite 1 von 1</content>", Assert.Single(druck.seiten));
+        }
+
+        private string etikettenDrucken(string startnummern, string zeile = "1", string spalte = "1")
         {
             feld<ToolStripMenuItem>("barcodesDruckenToolStripMenuItem").PerformClick();
             FormPrintBarcode etiketten = null;
@@ -97,6 +105,8 @@ namespace Tests
                 }
             }
             etiketten.tbFromTo.Text = startnummern;
+            ((TextBox)typeof(FormPrintBarcode).GetField("mTbLine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(etiketten)).Text = zeile;
+            ((TextBox)typeof(FormPrintBarcode).GetField("mTbCol", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(etiketten)).Text = spalte;
             SeitenDruck druck = new SeitenDruck(delegate { return FormPrintBarcode.report; });
             FieldInfo prtDoc = typeof(FormPrintBarcode).GetField("prtDoc", BindingFlags.NonPublic | BindingFlags.Instance);
             ((PrintDocument)prtDoc.GetValue(etiketten)).PrintController = druck;
@@ -125,6 +135,18 @@ namespace Tests
             Assert.Contains("<content>*003*</content>", seite);
             Assert.DoesNotContain("*002*", seite);
             Assert.DoesNotContain("*004*", seite);
+
+            seite = etikettenDrucken("3");
+            Assert.Contains("<content>*003*</content>", seite);
+            Assert.DoesNotContain("*001*", seite);
+
+            seite = etikettenDrucken("2-10");
+            Assert.Contains("<content>*004*</content>", seite);
+            Assert.DoesNotContain("*001*", seite);
+
+            // ein angebrochener Bogen: die zwei Etiketten fuellen ihn ab Zeile 9, Spalte 3
+            seite = etikettenDrucken("1;2", "9", "3");
+            Assert.Contains("<txtpos-x>90</txtpos-x><txtpos-y>250</txtpos-y><font><font-size>14</font-size><font-style>Bold</font-style></font><content>1</content>", seite);
         }
     }
 }

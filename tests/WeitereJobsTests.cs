@@ -63,6 +63,25 @@ namespace Tests
             disziplin.SelectedItem = "A1";
             Assert.Equal("180", laenge.Text);
             Assert.Equal("72", feld<TextBox>("tbStdZeit").Text);
+
+            // ein neuer Faktor: Standardzeit 180 / 3 = 60, Maximalzeit 1,5 x 60 = 90
+            TextBox faktor = feld<TextBox>("tbMultiplikator");
+            faktor.Text = "3";
+            aufruf("attributes_KeyUp", faktor, new KeyEventArgs(Keys.D3));
+            Assert.Equal("60", feld<TextBox>("tbStdZeit").Text);
+            Assert.Equal("90", feld<TextBox>("tbMaxZeit").Text);
+            KeyPressEventArgs schraegstrich = new KeyPressEventArgs('/');
+            aufruf("attributes_KeyPressed", laenge, schraegstrich);
+            Assert.True(schraegstrich.Handled);
+
+            // Klassen ohne Parcoursdaten zeigen "---"; Tab darin und das Laden danach rechnen nicht damit
+            foreach (string box in new string[] { "tbMultiplikator", "tbLaenge", "tbStdZeit", "tbMaxZeit" })
+            {
+                feld<TextBox>(box).Text = "---";
+            }
+            aufruf("attributes_KeyUp", laenge, new KeyEventArgs(Keys.Tab));
+            Assert.True((bool)aufruf("loadStreckenAttributes"));
+            Assert.Equal("180", laenge.Text);
         }
 
         [Fact]
@@ -120,11 +139,14 @@ namespace Tests
         {
             PrintDlg dlg = new PrintDlg();
             dlg.Show();
+            Assert.False(dlg.pBewPrtDlg.Enabled);
             dlg.rbRangeTeam.Checked = true;
             Assert.Equal("1", dlg.cbCardsPerPage.Text);
             Assert.False(dlg.cbCardsPerPage.Enabled);
+            dlg.tbToPage.Focus();
             dlg.tbToPage.Text = "3";
             Assert.True(dlg.rbRangePages.Checked);
+            Assert.True(dlg.tbToPage.Focused);
             Assert.True(dlg.cbCardsPerPage.Enabled);
             dlg.cbBewertung.Checked = true;
             dlg.cbAnmerkung.Checked = false;

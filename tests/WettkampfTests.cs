@@ -32,12 +32,19 @@ namespace Tests
             Assert.Equal("A1", teilnehmer(7).getALaufAttr().toString());
             Assert.Equal(3, feld<DataGridView>("dgvEditTeamlist").Rows.Count);
             Assert.True(feld<ToolStripButton>("tsBtnWkStart").Enabled);
+            // ohne Haken bei "automatisch laden" bleibt das Auto-Laden aus
+            Assert.Equal(0, Settings.getSettings(dbCon).getAutoLoadAttr().intValue());
         }
 
         [Fact]
         public void ListeLadenUndAutoLadenBeimNaechstenStart()
         {
             starten();
+            feld<CheckBox>("cbTeamlistAutoLoad").Checked = true;
+            // noch keine gespeicherte Liste zum Laden
+            feld<Button>("btnWettkampf").PerformClick();
+            feld<RadioButton>("rbTeamlistLoad").Checked = true;
+            Assert.False(feld<ComboBox>("cbTeamlistauswahl").Enabled);
             neueListe("Liste", 2, 1);
             neueListe("Zweite", 4, 1);
             form.Close();
@@ -139,6 +146,25 @@ namespace Tests
         }
 
         [Fact]
+        public void SchlussspurtMitZweiLichtschranken()
+        {
+            starten();
+            neueListe("Liste", 2, 1);
+            wettkampfStarten();
+            setzeFeld("lsNo", 2);
+            aufruf("button_Click", feld<Button>("button10"), EventArgs.Empty);
+            aufruf("button_Click", feld<Button>("button2"), EventArgs.Empty);
+            klick("Start freigeben");
+            Assert.Equal("THS (2 LS)", feld<string>("lcdLine0"));
+            Assert.Equal(2, feld<int>("modus"));
+            // von Hand gestoppt, bevor Lichtschranke 2 ausgeloest hat: die laufende Zeit zaehlt
+            klick("Manuell starten");
+            klick("Manuell stoppen");
+            Assert.Equal(0, feld<int>("running"));
+            Assert.Matches(@"^0\.[0-9]{2}$", feld<DataGridView>("dgvTeilnehmer").Rows[0].Cells[16].Value.ToString());
+        }
+
+        [Fact]
         public void FehlerVerweigerungenUndDisqualifikation()
         {
             starten();
@@ -151,6 +177,19 @@ namespace Tests
             feld<Button>("btnVerwMinus").PerformClick();
             Assert.Equal("1", row.Cells[14].Value.ToString());
             Assert.Equal("0", row.Cells[15].Value.ToString());
+            // leere Zellen zaehlen ab 0
+            row.Cells[15].Value = DBNull.Value;
+            feld<Button>("btnVerwPlus").PerformClick();
+            Assert.Equal("1", row.Cells[15].Value.ToString());
+            feld<Button>("btnVerwMinus").PerformClick();
+            // Ruecktaste, Pfeile und Umschalttaste in einer Fehlerzelle lassen den Wert stehen
+            setzeFeld("colName", "Fehler_A1");
+            TextBox zelle = new TextBox();
+            zelle.Text = "12";
+            aufruf("dgvListenCell_KeyDown", zelle, new KeyEventArgs(Keys.Back));
+            aufruf("dgvListenCell_KeyDown", zelle, new KeyEventArgs(Keys.Left));
+            aufruf("dgvListenCell_KeyDown", zelle, new KeyEventArgs(Keys.ShiftKey));
+            Assert.Equal("12", zelle.Text);
 
             feld<Button>("btnDis").PerformClick();
             Assert.Equal("X", row.Cells[17].Value.ToString());

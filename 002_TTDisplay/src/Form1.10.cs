@@ -101,7 +101,7 @@ namespace TT_Display
 				}
 
 				// resTable stays null if the discipline text starts with none of A, J, O or S.
-				if (resTable.Rows.Count > 0)
+				if (resTable != null && resTable.Rows.Count > 0)
 				{
 					statusBarL1.Text = "";
 					// Datei für Export existiert und Ergebnisdaten vorhanden
@@ -167,7 +167,7 @@ namespace TT_Display
 								temp = dr["teamNr"].ToString();
 								temp1 = dr["HfNachname"].ToString();
 								string vorname = dr["HfVorname"].ToString();									// Startnummern setzen
-								cmd = new OleDbCommand("Update [" + tableHund + "] SET StartNr=? WHERE 'teamnr'=? AND 'Name Hundeführer'=? AND 'Hundeführervorname'=?", thsCon);
+								cmd = new OleDbCommand("Update [" + tableHund + "] SET StartNr=? WHERE [teamnr]=? AND [Name Hundeführer]=? AND [Hundeführervorname]=?", thsCon);
 								cmd.Parameters.AddWithValue("@StartNr", dr["StartNr"].ToString());
 								cmd.Parameters.AddWithValue("@teamnr", temp);
 								cmd.Parameters.AddWithValue("@nachname", temp1);
@@ -222,9 +222,9 @@ namespace TT_Display
 							a = new OleDbDataAdapter(cmd);
 							DataSet ds1 = new DataSet();
 							a.Fill(ds1, "[" + tableDisszwerte + "]");
-							dgvData = new System.Windows.Forms.DataGridView();
-							dgvData.DataSource = ds1;
-							dgvData.DataMember = "[" + tableDisszwerte + "]";
+							System.Windows.Forms.DataGridView dgvDisszwerte = new System.Windows.Forms.DataGridView();
+							dgvDisszwerte.DataSource = ds1;
+							dgvDisszwerte.DataMember = "[" + tableDisszwerte + "]";
 							// Update der CAP Disziplinwerte
 							strg1 = "Sollzeit=?, Länge=?, Metersekunde=?, maxzeit=?";
 							// Only the rows with alter=0 for this discipline and class receive the
@@ -258,13 +258,16 @@ namespace TT_Display
 								string kz1 = cbDisziplin.Text.Substring(0, 1);
 								string disqTxt = dr["Dis_" + kz1 + "1"].ToString();
 								string zeit = dr["Laufzeit_" + kz1 + "1"].ToString();
+								// The timing writes seconds.hundredths, e.g. "83.45"; it is read as
+								// "0:83:45".
+								zeit = System.Text.RegularExpressions.Regex.Replace(zeit, @"^(\d+)[.,](\d+)$", "0:$1:$2");
 								// The time has the form m:ss:hh. "1:23:45" gives i = 60 + 23 = 83
 								// and msec = 45, which is formatted as "83.45".
 								i = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"(\d+):\d+:\d+", "$1")) * 60;
 								i = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"\d+:(\d+):\d+", "$1")) + i;
 								msec = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"\d+:\d+:(\d+)", "$1"));
 								zeit = string.Format("{0:0}.{1:00}", i, msec);
-								st = Convert.ToSingle(zeit);
+								st = Convert.ToSingle(zeit, System.Globalization.CultureInfo.InvariantCulture);
 								// A total of 0 whole seconds counts as not run, and that row keeps
 								// 500.
 								if (i > 0)									// L-Lauf ist gelaufen worden
@@ -312,11 +315,12 @@ namespace TT_Display
 								string nr1 = dr["teamnr"].ToString();
 								string disqTxt = dr["Dis_" + kz + "1"].ToString();
 								string zeit = dr["Laufzeit_" + kz + "1"].ToString();
+								zeit = System.Text.RegularExpressions.Regex.Replace(zeit, @"^(\d+)[.,](\d+)$", "0:$1:$2");
 								i = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"(\d+):\d+:\d+", "$1")) * 60;
 								i = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"\d+:(\d+):\d+", "$1")) + i;
 								msec = Convert.ToInt16(System.Text.RegularExpressions.Regex.Replace(zeit, @"\d+:\d+:(\d+)", "$1"));
 								zeit = String.Format("{0:0}.{1:00}", i, msec);
-								st = Convert.ToSingle(zeit);
+								st = Convert.ToSingle(zeit, System.Globalization.CultureInfo.InvariantCulture);
 								if (i > 0)									// L-Lauf ist gelaufen worden
 								{
 									// wenn Disq.-Kennzeichen nicht gesetzt und Laufzeit zu gross: Disq.-Kennzeichen setzen
@@ -403,6 +407,7 @@ namespace TT_Display
 						// failure moves ds to the next free numbered file name.
 						bool isLocked = false;
 						int exCount = 0;
+						thsCon.Close();
 						// lets check if excel file is opened by another process
 						do
 						{
@@ -430,6 +435,9 @@ namespace TT_Display
 							catch (Exception)
 							{
 								thsCon.Close();
+								// A file that could not even be created is no table in use: give up.
+								if (!System.IO.File.Exists(ds))
+									break;
 
 								do
 								{

@@ -127,8 +127,7 @@ namespace TT_Display
                     if (nr < 12)
                     {
                         // Hashtable.Add throws on a duplicate discipline name. The catch below
-                        // then ends the whole sheet and times step, but the start list import
-                        // still runs.
+                        // then ends the whole import before the old starters are deleted.
                         htEinsatz.Add (reader["Diszname"].ToString(), nr);
                         htEinsatzName.Add (nr, reader["Diszname"].ToString());
                     }
@@ -213,8 +212,10 @@ namespace TT_Display
             }
             catch (Exception ee)
             {
+                objConn.Close();
                 eOut = ee;
                 MessageBox.Show(eOut.Message);
+                return;
             }
             // Alte Startpositionen löschen
 
@@ -251,7 +252,7 @@ namespace TT_Display
 
                 bool gemeldet =  rowData.Cells["gemeldet"].Value.ToString().Equals("True") ? true : false;
                 // The team number must contain a digit, and the dog must be marked as entered.
-                if (Regex.IsMatch(teamNr, "\\d+") && gemeldet )
+                if (Regex.IsMatch(teamNr, "^\\d+$") && gemeldet )
                 {
                     int thnr = (int) Convert.ToInt64(teamNr);
                     string su = rowData.Cells["StartNr"].Value.ToString();
@@ -272,7 +273,9 @@ namespace TT_Display
                     string ez1 = htEinsatz.ContainsKey("A 1") ? rowData.Cells["start" + htEinsatz["A 1"].ToString()].Value.ToString() : "False";
                     string ez2 = htEinsatz.ContainsKey("A 2") ? rowData.Cells["start" + htEinsatz["A 2"].ToString()].Value.ToString() : "False";
                     string ez3 = htEinsatz.ContainsKey("A 3") ? rowData.Cells["start" + htEinsatz["A 3"].ToString()].Value.ToString() : "False";
-                    string ez4 = htEinsatz.ContainsKey("Jumping") ? rowData.Cells["start" + htEinsatz["Jumping"].ToString()].Value.ToString() : "False";
+                    // The sheet names the first jumping class "Jumping" or "Jumping 1".
+                    string jumping1 = htEinsatz.ContainsKey("Jumping") ? "Jumping" : "Jumping 1";
+                    string ez4 = htEinsatz.ContainsKey(jumping1) ? rowData.Cells["start" + htEinsatz[jumping1].ToString()].Value.ToString() : "False";
                     string ez5 = htEinsatz.ContainsKey("Jumping 2") ? rowData.Cells["start" + htEinsatz["Jumping 2"].ToString()].Value.ToString() : "False";
                     string ez6 = htEinsatz.ContainsKey("Jumping 3") ? rowData.Cells["start" + htEinsatz["Jumping 3"].ToString()].Value.ToString() : "False";
                     string ez7 = htEinsatz.ContainsKey("Open") ? rowData.Cells["start" + htEinsatz["Open"].ToString()].Value.ToString() : "False";
@@ -324,7 +327,7 @@ namespace TT_Display
                         if (ez4.Equals("True"))
                         {
                             td.getJumpingAttr().setValue("Jumping 1");
-                            platz += (platz.Equals("") ? "" : ";") + htEinsatz["Jumping"].ToString();
+                            platz += (platz.Equals("") ? "" : ";") + htEinsatz[jumping1].ToString();
                         }
                         if (ez5.Equals("True"))
                         {
@@ -379,7 +382,7 @@ namespace TT_Display
 
                             // Only results for disciplines collected in platz for this team are
                             // taken over.
-                            if (platz.IndexOf(nr) > -1)
+                            if ((";" + platz + ";").IndexOf(";" + nr + ";") > -1)
                             {
                                 int einsatz = Convert.ToInt16(nr);
                                 float fmin = Convert.ToSingle(ziel);
@@ -461,23 +464,23 @@ namespace TT_Display
             // If the settings belong to another competition, they are replaced with values from
             // the first starter (A_Lauf and Gruppe) and grid row 0. This needs at least one starter
             // in the list.
-            if (st.getWkIdAttr().intValue() != wkId)
+            if (st.getWkIdAttr().intValue() != wkId && starterList.Rows.Count > 0)
             {
                 st.loeschen();
                 st.syncMitDB(dbCon);
                 string dst = starterList.Rows[0]["A_Lauf"].ToString();
                 string grp = starterList.Rows[0]["Gruppe"].ToString();
 
-                st = Settings.getNeueSettings(dbCon, wkId, 1, dst, grp, 0, 1);
+                st = Settings.getNeueSettings(dbCon, wkId, cbTeamlistAutoLoad.Checked ? 1 : 0, dst, grp, 0, 1);
                 st.syncMitDB(dbCon);
             }
             setDgvTeilnehmerListe(starterList, true);
             dgvEditTeamlist.ReadOnly = false;
-            bNavTeamlistenEditor.BindingSource = bsResults;
-            tsBtnStartNoUp.Enabled = bsResults.Position < bsResults.Count;
-            tsBtnStartPosUp.Enabled = bsResults.Position < bsResults.Count;
-            tsBtnStartNoDown.Enabled = bsResults.Position > 0;
-            tsBtnStartPosDown.Enabled = bsResults.Position > 0;
+            bNavTeamlistenEditor.BindingSource = bs;
+            tsBtnStartNoUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartPosUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartNoDown.Enabled = bs.Position > 0;
+            tsBtnStartPosDown.Enabled = bs.Position > 0;
             exportToolStripMenuItem.Enabled = true;
 		}
 		/// <summary>

@@ -134,6 +134,8 @@ namespace TT_Display
                 }
                 catch (System.IO.IOException)
                 {
+                    this.serialPort1.DataReceived -= new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort1_DataReceived);
+                    this.serialPort1.Dispose();
                     this.serialPort1 = new SerialPort(this.components);
                     this.serialPort1.BaudRate = 57600;
                     this.serialPort1.PortName = "COM7";
@@ -154,10 +156,11 @@ namespace TT_Display
                     // Port names are expected to look like "COM12": Substring(3) must parse as a
                     // number or Convert throws. Every port gets a menu entry, but only ports above
                     // 1 are probed, and probing stops at the first one getBetriebsModus accepts.
+                    portFound = false;
+                    this.schnittstellenToolStripMenuItem.DropDown.Items.Clear();
                     foreach (String s in portNames)
                     {
                         int num1 = Convert.ToInt32(s.Substring(3));
-                        portFound = false;
                         ToolStripMenuItem anms = new ToolStripMenuItem(s);
                         anms.Text = s.Substring(0, 3) + " " + s.Substring(3);
                         anms.Image = null;
@@ -174,6 +177,11 @@ namespace TT_Display
 
                         }
 
+                    }
+                    // the command that failed is sent again on the port that was found
+                    if (portFound)
+                    {
+                        serialWrite(txBuf);
                     }
 
                 }
@@ -474,7 +482,10 @@ namespace TT_Display
                     else
                     {
 
-                        modus = 1;
+                        if (modus != 2)
+                        {
+                            modus = 1;
+                        }
 
                         if (cbWhiteDog.Checked == false)
                         {
@@ -578,8 +589,8 @@ namespace TT_Display
                     {
 
                         // The first manual start sends 04 and a stop sends 05. Otherwise a course
-                        // run is forced if needed, then 03 is sent up to 3 times, 200 ms apart,
-                        // until bereitReceived is set.
+                        // run is forced unless a final sprint is selected, then 03 is sent up to 3
+                        // times, 200 ms apart, until bereitReceived is set.
                         if (btnRunning.Text.Equals("Manuell starten") && firstRun == true)
                         {
                             serialWrite("<20 00 04 00000001>");
@@ -597,7 +608,7 @@ namespace TT_Display
                         }
                         else
                         {
-                            if (modus != 1)
+                            if (modus != 1 && modus != 2)
                             {
                                 serialWrite("<20 00 01 00000000>");
                                 Thread.Sleep(150);
@@ -646,7 +657,7 @@ namespace TT_Display
 
                 if (hour > 0)
                 {
-                    int min1 = (min + hour) * 60;
+                    int min1 = (min + hour * 60) * 60;
                     lcdLine4 = String.Format("{0:0}.{1:00}", sec + min1, msec);
                 }
                 else
@@ -661,7 +672,7 @@ namespace TT_Display
             {
                 if (hour > 0)
                 {
-                    int min1 = (min + hour) * 60;
+                    int min1 = (min + hour * 60) * 60;
                     lcdLine4 = String.Format("{0:0}.{1:00}", sec + min1, msec);
                 }
                 else
@@ -687,7 +698,7 @@ namespace TT_Display
             {
                 if (hour > 0)
                 {
-                    int min1 = (min + hour) * 60;
+                    int min1 = (min + hour * 60) * 60;
                     lcdLine4 = String.Format("{0:0}.{1:00}", sec + min1, msec);
                 }
                 else
@@ -721,9 +732,9 @@ namespace TT_Display
                 if (modus == 2)
                 {
                     // In the final sprint the lap time comes from the time arrays, indexed by
-                    // barrier 1's count in simulation and by barrier 2's count otherwise. Each
-                    // count must be at least 1 or the index is -1.
-                    if (lsCnt1 > 1 && lsCnt2 < 2)
+                    // barrier 1's count in simulation and by barrier 2's count otherwise. Without
+                    // a trigger of barrier 2 the current time is shown.
+                    if (lsCnt1 > 1 && lsCnt2 < 2 || !simulation && lsCnt2 < 1)
                     {   // die Zeit von LS1 anzeigen
                         showTime();
                     }

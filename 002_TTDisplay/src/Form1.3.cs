@@ -126,20 +126,21 @@ namespace TT_Display
             bool isInvokeRequired = true;
             int intanzahl;
             rxBuf = serialPort1.ReadExisting();
-            // Without a carriage return the loop keeps reading until "+++" or "\r" shows up. It
-            // spins as long as the buffer stays empty, because nothing is appended to an empty
-            // buffer.
+            // Without a carriage return the loop keeps reading until "+++" or "\r" shows up. An
+            // empty buffer has nothing to complete and ends the loop.
             if (rxBuf.IndexOf("\r") == -1)
             {
                 while (rxBuf.IndexOf("+++") == -1)
                 {
-                    if (!rxBuf.Equals(""))
-                        rxBuf = rxBuf + serialPort1.ReadExisting();
+                    if (rxBuf.Equals(""))
+                        break;
+                    rxBuf = rxBuf + serialPort1.ReadExisting();
                     if (rxBuf.IndexOf("\r") != -1)
                         break;
                 }
             }
-            toolStripStatusLabel2.Text = "rxBuf: " + rxBuf;
+            string rxText = rxBuf;
+            BeginInvoke(new MethodInvoker(delegate { toolStripStatusLabel2.Text = "rxBuf: " + rxText; }));
             // A buffer not starting with a complete frame only goes to serDebug for the status bar
             // and triggers no timing action.
             if (Regex.IsMatch(rxBuf, "^<\\d\\d \\d\\d \\d\\d .{8}>.*$"))
@@ -272,9 +273,8 @@ namespace TT_Display
                                     if (dstAdr == 0x00)
                                     {
                                         voltageBasis = intanzahl;
-                                        // loadBasis is computed from the field voltage, not from
-                                        // the intanzahl just received.
-                                        loadBasis = (int)((voltage - 630) * 6 / 10);
+                                        loadBasis = (int)((intanzahl - 630) * 6 / 10);
+                                        basisLow = true;
                                     }
                                     else if ((dstAdr >= 0x01) && (dstAdr <= 0x04))
                                     {
@@ -354,9 +354,12 @@ namespace TT_Display
                             if (lsNo == 0)
                                 simulation = true;
                             // LEDs setzen
-                            ls1LED.BackgroundImage = imageList1.Images[lsNo > 0 ? 1 : 0];
-                            // Image 1 marks an active barrier LED and image 0 an inactive one.
-                            ls2LED.BackgroundImage = imageList1.Images[lsNo == 2 ? 1 : 0];
+                            BeginInvoke(new MethodInvoker(delegate
+                            {
+                                ls1LED.BackgroundImage = imageList1.Images[lsNo > 0 ? 1 : 0];
+                                // Image 1 marks an active barrier LED and image 0 an inactive one.
+                                ls2LED.BackgroundImage = imageList1.Images[lsNo == 2 ? 1 : 0];
+                            }));
                         }
                     }
 
@@ -605,7 +608,6 @@ namespace TT_Display
                 pAkkuBasis.BackColor = actcolor;
                 pAkkuBasis.Visible = true;
                 akkuBasis.Value = loadBasis;
-                // The integer division runs before the float cast, so 845 shows as 8.00V.
                 lBasis.Text = String.Format("{0:f2}V", (float)(voltageBasis / 100));
             }
             else

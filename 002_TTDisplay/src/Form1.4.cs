@@ -648,8 +648,9 @@ namespace TT_Display
                 // The Verweigerungen cell for the current discipline sits at column 15 (A), 19
                 // (J), 23 (O) or 27 (S); each discipline block spans four columns Fehler,
                 // Verweigerungen, Laufzeit, Dis, so these indexes shift if a column is added or
-                // moved in the bound table.
-                int verweigerungen = Convert.ToInt16(Convert.ToInt16(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value));
+                // moved in the bound table. An empty cell counts from zero.
+                int verweigerungen;
+                int.TryParse(Convert.ToString(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value), out verweigerungen);
 
                 // Plus adds one; any other sender lowers the count but never below zero, so 0
                 // stays 0 and 3 becomes 2.
@@ -677,9 +678,9 @@ namespace TT_Display
                     colNr = 26;
 
                 // Fehler sits one column before Verweigerungen in each block: 14, 18, 22, 26. An
-                // empty cell converts to 0, while a DBNull cell, a non-numeric text or a value
-                // above 32767 makes Convert.ToInt16 throw.
-                int verweigerungen = Convert.ToInt16(Convert.ToInt16(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value));
+                // empty or DBNull cell counts from zero.
+                int verweigerungen;
+                int.TryParse(Convert.ToString(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value), out verweigerungen);
                 int result = sender.Equals(btnFehlerPlus) ? verweigerungen + 1 : verweigerungen > 0 ? verweigerungen - 1 : 0;
                 dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value = result;
             }

@@ -15,11 +15,11 @@ namespace TT_Display
 
         private void attributes_KeyPressed(object sender, KeyPressEventArgs e)
         {
-            // Only comma, dot, backspace and characters from '/' to ':' inclusive get through;
-            // every other key is marked handled and never reaches the box.
+            // Only comma, dot, backspace and the digits get through; every other key is marked
+            // handled and never reaches the box.
             if ((e.KeyChar != ',' && e.KeyChar != '.') && e.KeyChar != '\b')
             {
-                if (e.KeyChar < '/' || e.KeyChar > ':')
+                if (e.KeyChar < '0' || e.KeyChar > '9')
                 {
                     e.Handled = true;
                 }
@@ -29,16 +29,18 @@ namespace TT_Display
         private void attributes_KeyUp(object sender, KeyEventArgs e)
         {
             // All four boxes are parsed on every key release, so each must hold a number at this
-            // point, or Convert throws.
+            // point, or Convert throws. Classes without course values show "---" and are skipped.
+            if (tbMultiplikator.Text.Equals("---") || tbLaenge.Text.Equals("---") || tbStdZeit.Text.Equals("---") || tbMaxZeit.Text.Equals("---"))
+                return;
             float multi = Convert.ToSingle(tbMultiplikator.Text);
             int laenge = Convert.ToInt16(tbLaenge.Text);
             int stdZeit = Convert.ToInt16(tbStdZeit.Text);
             int maxZeit = Convert.ToInt16(tbMaxZeit.Text);
             // A zero or negative factor falls back to the class default: 3.5 for "A3", 3.75 for
-            // "J3" and 2.5 for everything else.
+            // "Jumping 3" and 2.5 for everything else.
             if (multi <= 0.0f)
             {
-                multi = cbDisziplin.Text.Equals("A3") ? 3.5f : (cbDisziplin.Text.Equals("J3") ? 3.75f : 2.5f);
+                multi = cbDisziplin.Text.Equals("A3") ? 3.5f : (cbDisziplin.Text.Equals("Jumping 3") ? 3.75f : 2.5f);
             }
             if (sender.Equals(tbLaenge) || sender.Equals(tbStdZeit))
             {
@@ -56,9 +58,9 @@ namespace TT_Display
             {
                 tbStdZeit.Text = $"{Convert.ToInt16((float) laenge/multi):d}";
             }
-            // The maximum time is 1.5 times the standard time as parsed before this event. For
-            // example, 72 gives 108.
-            var tmpMaxZeit = Convert.ToInt16(Convert.ToSingle(stdZeit)*1.5);
+            // The maximum time is 1.5 times the standard time now in its box. For example, 72
+            // gives 108.
+            var tmpMaxZeit = Convert.ToInt16(Convert.ToSingle(tbStdZeit.Text)*1.5);
             if (!sender.Equals(tbMaxZeit))
             {
                 tbMaxZeit.Text = $"{tmpMaxZeit:d}";
@@ -78,7 +80,8 @@ namespace TT_Display
 
             // "---" marks classes without course values. Those boxes are neither parsed nor saved.
             if ((textBox.Text.Length > 0 && (!textBox.Text.Equals("---")
-                                     && !tbLaenge.Text.Equals("---") && !tbStdZeit.Text.Equals("---"))) )
+                                     && !tbLaenge.Text.Equals("---") && !tbStdZeit.Text.Equals("---")
+                                     && !tbMaxZeit.Text.Equals("---") && !tbMultiplikator.Text.Equals("---"))) )
             {
                 float multi = Convert.ToSingle(tbMultiplikator.Text);
                 if (multi <= 0.0f)
@@ -192,7 +195,7 @@ namespace TT_Display
                 tbMaxZeit.ForeColor = col;
                 if (cbDisziplin.Text.Equals("A3"))
                 {
-                    // The allowed factor range is 3.5 to 4.5 for "A3", 3.75 to 4.75 for "J3" and
+                    // The allowed factor range is 3.5 to 4.5 for "A3", 3.75 to 4.75 for "Jumping 3" and
                     // 2.5 to 4.75 for the other classes. Classes starting with "O" or "S" are not
                     // checked.
                     if (multi >= 3.5f && multi <= 4.5f)
@@ -205,7 +208,7 @@ namespace TT_Display
                     }
                     tbMultiplikator.ForeColor = col;
                 }
-                else if (cbDisziplin.Text.Equals("J3"))
+                else if (cbDisziplin.Text.Equals("Jumping 3"))
                 {
                     if (multi >= 3.75f && multi <= 4.75f)
                     {
@@ -235,8 +238,9 @@ namespace TT_Display
                     tbMultiplikator.ForeColor = col;
                 }
             }
-            else if(!textBox.Text.Equals("---"))
+            else if(textBox.Text.Length == 0)
             {
+                // An emptied box shows 0; while another box still shows "---" nothing is changed.
                 textBox.Text = "0";
                 textBox.SelectAll();
             }
@@ -272,10 +276,10 @@ namespace TT_Display
                 }
                 else if (disName.StartsWith("O"))
                 {
-                    tbMultiplikator.Text = attrs.getOpenMulAttr().toString();
-                    tbLaenge.Text = attrs.getOpenStreckeAttr().toString();
-                    tbStdZeit.Text = attrs.getOpenStdZeitAttr().toString();
-                    tbMaxZeit.Text = attrs.getOpenMaxZeitAttr().toString();
+                    tbMultiplikator.Text = disName.Equals("Open Sen.") ? attrs.getOpenSenMulAttr().toString() : attrs.getOpenMulAttr().toString();
+                    tbLaenge.Text = disName.Equals("Open Sen.") ? attrs.getOpenSenStreckeAttr().toString() : attrs.getOpenStreckeAttr().toString();
+                    tbStdZeit.Text = disName.Equals("Open Sen.") ? attrs.getOpenSenStdZeitAttr().toString() : attrs.getOpenStdZeitAttr().toString();
+                    tbMaxZeit.Text = disName.Equals("Open Sen.") ? attrs.getOpenSenMaxZeitAttr().toString() : attrs.getOpenMaxZeitAttr().toString();
                 }
                 // The factor is cut to four characters without rounding. For example, "3,571"
                 // becomes "3,57".
@@ -305,8 +309,8 @@ namespace TT_Display
                     if (attrs != null)
                     {
                         // If no class name below matches, the class default factor is used: 3.5
-                        // for "A3", 3.75 for "J3" and 2.5 otherwise.
-                        double multiDefault = objText.Equals("A3") ? 3.5 : (objText.Equals("J3") ? 3.75 : 2.5);
+                        // for "A3", 3.75 for "Jumping 3" and 2.5 otherwise.
+                        double multiDefault = objText.Equals("A3") ? 3.5 : (objText.Equals("Jumping 3") ? 3.75 : 2.5);
                         multiply = multiDefault.ToString();
                         if (objText.Equals("A1"))
                         {
@@ -418,7 +422,7 @@ namespace TT_Display
                 // J1 for J classes and O1 otherwise.
                 if (objText.IndexOf("3") > -1)
                 {
-                    setLMulText("Faktor: A3");
+                    setLMulText("Faktor: " + objText);
                     // The comma decimal separator relies on a culture that parses "1,2" as 1.2.
                     // The time conversion below makes the same assumption.
                     setMultiplyText("1,2");

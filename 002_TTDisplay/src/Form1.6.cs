@@ -98,7 +98,8 @@ namespace TT_Display
                 }
                 // Selects the first group that has entrants, which then drives the list load
                 // below.
-                cbGruppe.SelectedIndex = 0;
+                if (cbGruppe.Items.Count > 0)
+                    cbGruppe.SelectedIndex = 0;
 
                 // Stored track attributes take priority. The length field is filled from
                 // setStreckenAttributes only when nothing could be loaded.
@@ -438,7 +439,7 @@ namespace TT_Display
                 {
                     cbTeamlistauswahl.SelectedIndex = index;
                 }
-                if (autoLoad)
+                if (autoLoad && cbTeamlistauswahl.Items.Count > 0)
                 {
                     cbTeamlistauswahl.SelectedIndex = index;
                 }
@@ -582,8 +583,8 @@ namespace TT_Display
             DataTable teilnehmer = TeilnehmerDisplay.getAllTeilnehmerByWkId(dbCon, "StartNr", wkId);
             // The settings are replaced whenever the chosen competition differs from the stored
             // one, or the call came from code with null args. The new settings take the first
-            // entrant's A run and group and point to grid row 0, so the list must hold at least
-            // one entrant at this point.
+            // entrant's A run and group, the auto-load choice and point to grid row 0, so the list
+            // must hold at least one entrant at this point.
             if ((settings.getWkIdAttr().intValue() != wkId) || e == null)
             {
                 settings.loeschen();
@@ -591,16 +592,16 @@ namespace TT_Display
                 string disz = teilnehmer.Rows[0]["A_Lauf"].ToString();
                 string group = teilnehmer.Rows[0]["Gruppe"].ToString();
                 settings = AgilityDbBib.Settings.getNeueSettings(dbCon, wkId,
-                        1, disz, group, 0, 1);
+                        cbTeamlistAutoLoad.Checked ? 1 : 0, disz, group, 0, 1);
                 settings.syncMitDB(dbCon);
             }
 
             setDgvTeilnehmerListe(teilnehmer, true);
             dgvEditTeamlist.ReadOnly = false;
             bNavTeamlistenEditor.BindingSource = bs;
-            bool dis1 = bs.Position < bs.Count ? true : false;
+            bool dis1 = bs.Position < bs.Count - 1 ? true : false;
             tsBtnStartNoUp.Enabled = dis1;
-            bool dis2 = bs.Position < bs.Count ? true : false;
+            bool dis2 = bs.Position < bs.Count - 1 ? true : false;
             tsBtnStartPosUp.Enabled = dis2;
             bool dis3 = bs.Position > 0;
             tsBtnStartNoDown.Enabled = dis3;

@@ -116,6 +116,7 @@ namespace TT_Display
             // Matches on the type name, so any DataGridViewComboBox editing control qualifies.
             if (e.Control.GetType().ToString().IndexOf("DataGridViewComboBox") > -1)
             {
+                ((ComboBox)e.Control).SelectedIndexChanged -= new EventHandler(dgvComboBoxSelectionChanged);
                 ((ComboBox)e.Control).SelectedIndexChanged += new EventHandler(dgvComboBoxSelectionChanged);
             }
         }
@@ -312,7 +313,7 @@ namespace TT_Display
                 setting.syncMitDB(dbCon);
                 String sGruppe = datatable.Rows[0]["Gruppe"].ToString();
                 String lauf = datatable.Rows[0]["A_Lauf"].ToString();
-                setting = Settings.getNeueSettings(dbCon, wkId, 1, lauf, sGruppe, 0, 1);
+                setting = Settings.getNeueSettings(dbCon, wkId, cbTeamlistAutoLoad.Checked ? 1 : 0, lauf, sGruppe, 0, 1);
                 setting.syncMitDB(dbCon);
             }
             // The grid is filled before the navigator is bound, so bs already reflects the new
@@ -320,9 +321,9 @@ namespace TT_Display
             setDgvTeilnehmerListe(datatable, true);
             dgvEditTeamlist.ReadOnly = false;
             bNavTeamlistenEditor.BindingSource = bs;
-            bool firstPos = bs.Position < bs.Count;
+            bool firstPos = bs.Position < bs.Count - 1;
             tsBtnStartNoUp.Enabled = firstPos;
-            bool lastPos = bs.Position < bs.Count;
+            bool lastPos = bs.Position < bs.Count - 1;
             tsBtnStartPosUp.Enabled = lastPos;
             bool firstNo = bs.Position > 0;
             tsBtnStartNoDown.Enabled = firstNo;
@@ -394,7 +395,7 @@ namespace TT_Display
                 files = file.Split(new char[] { '"' });
                 // The program is started only if the file-type key was found and the program file
                 // exists. Otherwise the message below is shown.
-                if (dateiExists.Equals(start) &&
+                if (dateiExists.Equals(start) && files.Length > 1 &&
                     File.Exists(files[1].ToString()).Equals(start))
                 {
                     Process prozess = new Process();

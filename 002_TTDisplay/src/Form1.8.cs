@@ -171,11 +171,13 @@ namespace TT_Display {
                                 abteilung = Convert.ToInt16(dgvEditTeamlist.Rows[row].Cells[4].Value.ToString());
                                 sortTimeLimit = Convert.ToInt16(dgvEditTeamlist.Rows[row].Cells[5].Value.ToString());
                                 settings = Settings.getSettings(dbCon);
-                                if (settings == null) {
-                                    settings = Settings.getNeueSettings(dbCon, turnierId,
-                                                wettbewerbArt, strVereinName,
-                                                strVereinNameKurz, abteilung, sortTimeLimit);
+                                if (settings != null) {
+                                    settings.loeschen();
+                                    settings.syncMitDB(dbCon);
                                 }
+                                settings = Settings.getNeueSettings(dbCon, turnierId,
+                                            wettbewerbArt, strVereinName,
+                                            strVereinNameKurz, abteilung, sortTimeLimit);
                                 settings.syncMitDB(dbCon);
                             }
                             else if (name.Equals("Eigenschaften")) {
@@ -215,6 +217,7 @@ namespace TT_Display {
                     }
                 }
                 catch (System.Exception e1) {
+                    con.Close();
                     ex = e1;
                     MessageBox.Show(ex.Message);
                     ok = false;
@@ -325,7 +328,8 @@ namespace TT_Display {
             if (colName.IndexOf("Fehler_A1") > -1 || colName.IndexOf("Fehler_J1") > -1
                     || colName.IndexOf("Fehler_O1") > -1 || colName.IndexOf("Verweigerungen_A1") > -1
                     || colName.IndexOf("Verweigerungen_J1") > -1 || colName.IndexOf("Verweigerungen_O1") > -1) {
-                if (e.KeyValue < 48 || e.KeyValue > 58) {
+                // Only a non-digit at the end of the text is removed; other keys leave the value.
+                if ((e.KeyValue < 48 || e.KeyValue > 58) && s.Text.Length > 0 && !Char.IsDigit(s.Text[s.Text.Length - 1])) {
                     string teil1 = "";
                     if (s.Text.Length > 0) {
                         teil1 = s.Text.Substring(0, s.Text.Length - 1);

@@ -103,7 +103,7 @@ namespace TT_Display
 
                         bufReport =  header + teilnehmer ;
 
-                        // $disziplin is replaced once, before any repeat copies are appended.
+                        // $disziplin is replaced once per page, before any repeat copies are appended.
                         // Occurrences inside the repeat block therefore stay unreplaced.
                         bufReport = Regex.Replace(bufReport, @"\$disziplin", sDisziplin);
 
@@ -114,8 +114,8 @@ namespace TT_Display
                         if (cbDisziplin.Text.StartsWith("O")) TDisplay = TeilnehmerDisplay.getAllOpenTeilnehmerByGruppe(dbCon, cbDisziplin.Text, cbGruppe.Text, "StartPos", wkId);
                         if (cbDisziplin.Text.StartsWith("S")) TDisplay = TeilnehmerDisplay.getAllOpenTeilnehmerByGruppe(dbCon, cbDisziplin.Text, cbGruppe.Text, "StartPos", wkId);
 
-                        // For example, 25 entrants at 10 rows per page gives 25 / 10 + 1 = 3.
-                        int pages = TDisplay.Rows.Count / rowsPerPage + 1;
+                        // For example, 25 entrants at 10 rows per page gives 24 / 10 + 1 = 3.
+                        int pages = (TDisplay.Rows.Count - 1) / rowsPerPage + 1;
 
                         foreach (DataRow item in TDisplay.Rows)
                         {
@@ -138,14 +138,15 @@ namespace TT_Display
                             x_smpl = it_smpl + x_smpl;
                             counter = ir_smpl + counter;
                             index = index + 1;
-                            // Page break. Resetting counter and index makes the next page start
-                            // again at the first row position.
-                            if (index >= rowsPerPage)
+                            // Page break, unless this was the last entrant: the last page is printed
+                            // below. Resetting counter and index makes the next page start again at
+                            // the first row position.
+                            if (index >= rowsPerPage && TDisplay.Rows.IndexOf(item) < TDisplay.Rows.Count - 1)
                             {
                                 page = page + 1;
                                 counter = 0;
                                 index = 0;
-                                prtDoc.DocumentName = "Startliste_" + sDisziplin + "_" + (page + 1);
+                                prtDoc.DocumentName = "Startliste_" + sDisziplin + "_" + page;
                                 bufReport = Regex.Replace(bufReport, @"\$pages", "" + pages);
                                 // $pages must be replaced before $page. Otherwise "$page" would
                                 // match the start of "$pages" and leave a stray "s".
@@ -155,6 +156,7 @@ namespace TT_Display
                                 // The next page starts again from the header plus the static part
                                 // of the entrant section.
                                 bufReport = teilnehmerHeader + teilnehmer;
+                                bufReport = Regex.Replace(bufReport, @"\$disziplin", sDisziplin);
                             }
                       
 
@@ -370,13 +372,16 @@ namespace TT_Display
                         report = Regex.Replace(report, "<text>.*?</text>(.*$)", "$1");
                         RectangleF rf = new RectangleF(txt_x, txt_y, off_width, off_height);
                         e.Graphics.DrawString(txt, font, System.Drawing.Brushes.Black, rf, txtAlign);
+                        font.Dispose();
+                        txtAlign.Dispose();
                     }
 
                     if (tag.Equals("rectangle"))
                     {
                         string rt = Regex.Replace(report, ".*?<rectangle>(.*?)</rectangle>.*$", "$1"); ;
+                        Color penColor = Color.Black;
                         if (rt.IndexOf("<pencolor>") > -1)
-                            Regex.Replace(rt, ".*?<pencolor>(.*?)</pencolor>.*$", "$1");
+                            penColor = ColorTranslator.FromHtml(Regex.Replace(rt, ".*?<pencolor>(.*?)</pencolor>.*$", "$1"));
 
                         int iRtPenWidth;
                         if (rt.IndexOf("<penwidth>") > -1)
@@ -384,7 +389,7 @@ namespace TT_Display
                         else
                             iRtPenWidth = 1;
 
-                        Pen stiftFarbe = new Pen(Color.Black, (float)iRtPenWidth);
+                        Pen stiftFarbe = new Pen(penColor, (float)iRtPenWidth);
 
                         // Rectangle position uses the same units and card offset as text. Width
                         // and height get no offset.
@@ -404,6 +409,7 @@ namespace TT_Display
                         iRtY = e.MarginBounds.Y + (int)(double)rt_y + 0;
                         report = Regex.Replace(report, "<rectangle>.*?</rectangle>(.*$)", "$1");
                         e.Graphics.DrawRectangle(stiftFarbe, iRtX, iRtY, (int)(double)rt_width, (int)(double)rt_height);
+                        stiftFarbe.Dispose();
                     }
 
                     if (tag.Equals("line"))
@@ -414,15 +420,17 @@ namespace TT_Display
                         string line = Regex.Replace(report, ".*?<line>(.*?)</line>.*$", "$1");
                         if (line.IndexOf("<pen>") > -1)
                         {
+                            Color penColor = Color.Black;
                             if (line.IndexOf("<pencolor>") > -1)
-                                Regex.Replace(report, ".*?<pencolor>(.*?)</pencolor>.*$", "$1");
+                                penColor = ColorTranslator.FromHtml(Regex.Replace(line, ".*?<pencolor>(.*?)</pencolor>.*$", "$1"));
                             float lineWidth;
                             if (line.IndexOf("<penwidth>") > -1)
                                 lineWidth = Convert.ToSingle(Regex.Replace(report, ".*?<penwidth>(.*?)</penwidth>.*$", "$1"));
                             else
                                 lineWidth = 1;
 
-                            stiftFarbe = new Pen(Color.Black, lineWidth);
+                            stiftFarbe.Dispose();
+                            stiftFarbe = new Pen(penColor, lineWidth);
 
 
                         }
@@ -451,12 +459,20 @@ namespace TT_Display
                         Point lineEnd = new Point((int)pe_x, (int)pe_y);
                         report = Regex.Replace(report, "<line>.*?</line>(.*$)", "$1");
                         e.Graphics.DrawLine(stiftFarbe, lineStart, lineEnd);
+                        stiftFarbe.Dispose();
                     }
 
                     if (tag.Equals("img"))
                     {
                         // img elements are removed without being drawn.
                         report = Regex.Replace(report, "<img>.*?</img>(.*$)", "$1");
+                    }
+
+                    // Any other element is skipped up to the end of its tag.
+                    if (!tag.Equals("card") && !tag.Equals("text") && !tag.Equals("rectangle") && !tag.Equals("line") && !tag.Equals("img"))
+                    {
+                        int tagEnde = report.IndexOf('>');
+                        report = tagEnde > -1 ? report.Substring(tagEnde + 1) : "";
                     }
 
                 } while (!report.Trim().Equals(""));

@@ -364,10 +364,9 @@ namespace TT_Display {
 		
 					registryUser.Close();
 		
-					// Only the first "\D" followed by "ebug" is matched, because "\D" in a regex
-					// means any non-digit. So "C:\App\bin\Debug" becomes "C:\App\bin", and a
-					// folder segment like "\Debugger" loses its first six characters too.
-					startUpPath = Regex.Replace(Application.StartupPath, @"\Debug", "");
+					// A trailing "\Debug" folder is dropped, so "C:\App\bin\Debug" becomes
+					// "C:\App\bin".
+					startUpPath = Regex.Replace(Application.StartupPath, @"\\Debug$", "");
 					// The folder is created before the file copies, because File.Copy fails when
 					// the target directory does not exist.
 					if (!System.IO.Directory.Exists(this.tbConfigDBPath.Text)) {

@@ -836,9 +836,9 @@ namespace TT_Display
 
 
 		/// <summary>
-		/// Splits the start-number text at commas only. Parts count only if they are plain digits
-		/// or "digits-digits" with no spaces; others are skipped. With more than one part the list
-		/// is rebuilt from the parts alone.
+		/// Splits the start-number text at semicolons only. Parts count only if they are plain digits
+		/// or "digits-digits" once the spaces are removed; others are skipped. With more than one
+		/// part, or a single number, the list is rebuilt from the parts alone.
 		/// </summary>
 		private void checkForPrintingNumbers()
 		{
@@ -870,7 +870,7 @@ namespace TT_Display
 
 			if(iVal > 0)
 			{
-				if(iVal > 1)
+				if(iVal > 1 || Regex.IsMatch(tbList[0], @"^\d+$"))
 					dt.Clear();
 				for(i=0; i < tbList.Length; i++)
 				{
@@ -894,7 +894,7 @@ namespace TT_Display
 						}
                         // A range given as the only part first trims the participant list to
                         // numbers from from to to.
-                        if (i == 0 && to - from + 1 < dt.Rows.Count)
+                        if (i == 0)
 						{
 							int pos				= 0;
 							if(pos < dt.Rows.Count)
@@ -1005,6 +1005,10 @@ namespace TT_Display
                         // block.
                         colsPerPage					= (int)Math.Abs((210d - iLeft) / xOffset);
                         linesPerPage				= (int)Math.Abs((296d - iTop) / yOffset);
+                        // A partly used sheet: the labels before the first line and column are skipped.
+                        cnt							= (Convert.ToInt32(this.mTbLine.Text) - 1) * colsPerPage + Convert.ToInt32(this.mTbCol.Text) - 1;
+                        xVal						= (float)((Convert.ToInt32(this.mTbCol.Text) - 1) * xOffset);
+                        yVal						= (float)((Convert.ToInt32(this.mTbLine.Text) - 1) * yOffset);
 
                         // Margins take hundredths of an inch; Convert.ToInt16 rounds, so a 10 mm
                         // margin becomes 39.
@@ -1065,7 +1069,9 @@ namespace TT_Display
 
 					report										= bufReport;
 					prtDoc.DefaultPageSettings.PrinterSettings.Copies = this.prtDlg.PrinterSettings.Copies;
-					this.prtDoc.Print();
+					// A last full page was already printed in the loop.
+					if(!bufReport.Equals(""))
+						this.prtDoc.Print();
 					this.dbCon.close();
 					Close();
 				}

@@ -49,6 +49,7 @@ namespace TimeTracker
         public PrintDlg()
         {
             this.InitializeComponent();
+            this.cbAnmBew_CheckedChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -562,7 +563,7 @@ namespace TimeTracker
         /// </summary>
         private void rbRange_CheckedChanged(object sender, EventArgs e)
         {
-            if (sender.Equals(this.rbRangePages) && this.rbRangePages.Checked)
+            if (sender.Equals(this.rbRangePages) && this.rbRangePages.Checked && !this.tbToPage.Focused)
             {
                 this.tbFromPage.Focus();
             }
@@ -581,7 +582,7 @@ namespace TimeTracker
 
         /// <summary>
         /// Editing either page box selects the page range. That raises rbRange_CheckedChanged,
-        /// which moves focus to the first page box.
+        /// which moves focus to the first page box unless the upper one is being edited.
         /// </summary>
         private void tbPage_TextChanged(object sender, EventArgs e)
         {
