@@ -58,19 +58,19 @@ namespace DBFramework
         public static string LEERSTRING = "";
         public static int LEERINT = -1;
         /* Bedingung fuer Datenbanksuche */
-        public static int KLEINER = 1;
-        public static int KLEINERGLEICH = 2;
-        public static int GLEICH = 3;
-        public static int UNGLEICH = 4;
-        public static int GROESSERGLEICH = 5;
-        public static int GROESSER = 6;
-        public static int LIKE = 9;
-        public static int LIKE_RAW = 10;
-        public static int WORT = 20;
-        public static int WORT_STERN = 21;
-        public static int STERN_WORT = 22;
-        public static int STERN_WORT_STERN = 23;
-        public static int PHRASE = 30;
+        public const int KLEINER = 1;
+        public const int KLEINERGLEICH = 2;
+        public const int GLEICH = 3;
+        public const int UNGLEICH = 4;
+        public const int GROESSERGLEICH = 5;
+        public const int GROESSER = 6;
+        public const int LIKE = 9;
+        public const int LIKE_RAW = 10;
+        public const int WORT = 20;
+        public const int WORT_STERN = 21;
+        public const int STERN_WORT = 22;
+        public const int STERN_WORT_STERN = 23;
+        public const int PHRASE = 30;
         public int vergleichsOperator;
         protected DBAttrStatic attrStatic;
         public abstract void setValue(string attrValue);
@@ -91,61 +91,61 @@ namespace DBFramework
         }
         public int getVergleichsOperator()
         {
-            return (this.vergleichsOperator);
+            return vergleichsOperator;
         }
         public string getVergleichsOperatorString()
         {
             switch (vergleichsOperator)
             {
-                case 1:
+                case KLEINER:
                     {
                         return "<";
                     }
-                case 2:
+                case KLEINERGLEICH:
                     {
                         return "<=";
                     }
-                case 3:
+                case GLEICH:
                     {
                         return "=";
                     }
-                case 4:
+                case UNGLEICH:
                     {
                         return "!=";
                     }
-                case 5:
+                case GROESSERGLEICH:
                     {
                         return ">=";
                     }
-                case 6:
+                case GROESSER:
                     {
                         return ">";
                     }
-                case 9:
+                case LIKE:
                     {
                         return "LIKE";
                     }
-                case 10:
+                case LIKE_RAW:
                     {
                         return "LIKE";
                     }
-                case 20:
+                case WORT:
                     {
                         return "INC";
                     }
-                case 21:
+                case WORT_STERN:
                     {
                         return "INC";
                     }
-                case 22:
+                case STERN_WORT:
                     {
                         return "INC";
                     }
-                case 23:
+                case STERN_WORT_STERN:
                     {
                         return "INC";
                     }
-                case 30:
+                case PHRASE:
                     {
                         return "INC";
                     }
@@ -173,12 +173,12 @@ namespace DBFramework
         public virtual string toWhereClauseString()
         {
             string whereClause = attrStatic.getName() + " " + getVergleichsOperatorString() + " ";
-            if (this.vergleichsOperator >= 22 && this.vergleichsOperator <= 23 || this.vergleichsOperator == 30)
+            if (this.vergleichsOperator >= STERN_WORT && this.vergleichsOperator <= STERN_WORT_STERN || this.vergleichsOperator == PHRASE)
             {
                 whereClause += "*";
             }
             whereClause += this.toSqlWert();
-            if (this.vergleichsOperator == 21 || this.vergleichsOperator == 23 || this.vergleichsOperator == 30)
+            if (this.vergleichsOperator == WORT_STERN || this.vergleichsOperator == STERN_WORT_STERN || this.vergleichsOperator == PHRASE)
             {
                 whereClause += "*";
             }
@@ -231,7 +231,7 @@ namespace DBFramework
         private SQLiteDataAdapter dbDa;
 
         /**
-        Konstruktor mit Initialisierung der Datenbankverbindung anahand del Verbindungsparameter
+        Konstruktor mit Initialisierung der Datenbankverbindung anhand der Verbindungsparameter
     */
         public DBConnect(string dbPath)
         {
@@ -288,14 +288,8 @@ namespace DBFramework
     public abstract class SQLObjekt : DBObjekt
     {
 
-        static SQLObjekt()
-        {
-        }
-
         private static int rsCloseZaehlerMax = 10000;
         private static int rsCloseZaehler = 0;
-
-        private static SQLiteConnection con = null;
 
         protected static DataTable rs = null;
         protected int result;
@@ -351,9 +345,8 @@ namespace DBFramework
 
         protected override void syncMitDBEinfuegen(DBConnect dbCon)
         {
-            SQLiteCommand cmd = null;
             SQLiteConnection con = dbCon.getCon();
-            cmd = new SQLiteCommand("INSERT INTO " + getTableName() + " " + syncMitDBSqlEinfuegenText(true, true, ","), con);
+            SQLiteCommand cmd = new SQLiteCommand("INSERT INTO " + getTableName() + " " + syncMitDBSqlEinfuegenText(true, true, ","), con);
             cmd.Connection.Open();
             int result;
             try
@@ -373,9 +366,8 @@ namespace DBFramework
         protected override void syncMitDBAendern(DBConnect dbCon)
         {
             string sqlText = "UPDATE " + getTableName() + " SET " + syncMitDBSqlText(false, true, ", ") + " WHERE " + syncMitDBSqlText(true, false, " AND ");
-            SQLiteCommand cmd = null;
             SQLiteConnection con = dbCon.getCon();
-            cmd = new SQLiteCommand(sqlText, con);
+            SQLiteCommand cmd = new SQLiteCommand(sqlText, con);
             cmd.Connection.Open();
             int result;
             try
@@ -395,9 +387,8 @@ namespace DBFramework
         protected override void syncMitDBLoeschen(DBConnect dbCon)
         {
             string sqlText = "DELETE FROM " + getTableName() + " WHERE " + syncMitDBSqlText(true, false, " AND ");
-            SQLiteCommand cmd = null;
             SQLiteConnection con = dbCon.getCon();
-            cmd = new SQLiteCommand(sqlText, con);
+            SQLiteCommand cmd = new SQLiteCommand(sqlText, con);
             cmd.Connection.Open();
             int result;
             try
@@ -440,57 +431,55 @@ namespace DBFramework
                     {
                         wertdavor = " AND ";
                     }
-                    if (suchAttribute[i].GetType().BaseType.ToString().CompareTo("DBFramework.DBAttrBasis") == 0)
+                    if (suchAttribute[i].GetType().BaseType == typeof(DBAttrBasis))
                     {
                         suchAttr = (DBAttrBasis)suchAttribute[i];
                         wert = suchAttr.toString();
                         switch (suchAttr.getVergleichsOperator())
                         {
-                            case 1:
+                            case DBAttrBasis.KLEINER:
                                 {
                                     vergleich = "<";
                                     break;
                                 }
-                            case 2:
+                            case DBAttrBasis.KLEINERGLEICH:
                                 {
                                     vergleich = "<=";
                                     break;
                                 }
-                            case 3:
+                            case DBAttrBasis.GLEICH:
                                 {
                                     vergleich = "=";
                                     break;
                                 }
-                            case 4:
+                            case DBAttrBasis.UNGLEICH:
                                 {
                                     vergleich = "!=";
                                     break;
                                 }
-                            case 5:
+                            case DBAttrBasis.GROESSERGLEICH:
                                 {
                                     vergleich = ">=";
                                     break;
                                 }
-                            case 6:
+                            case DBAttrBasis.GROESSER:
                                 {
                                     vergleich = ">";
                                     break;
                                 }
-                            case 9:
+                            case DBAttrBasis.LIKE:
                                 {
                                     vergleich = " LIKE ";
-                                    string stern = "%";
-                                    suchAttr.setValue(stern + wert + stern);
+                                    suchAttr.setValue("%" + wert + "%");
                                     break;
                                 }
-                            case 10:
+                            case DBAttrBasis.LIKE_RAW:
                                 {
                                     vergleich = " LIKE ";
                                     break;
                                 }
                         }
-                        string temp = suchAttr.getName() + "=";
-                        if ((sqlText.IndexOf(temp) > -1))
+                        if (sqlText.IndexOf(suchAttr.getName() + "=") > -1)
                         {
                             wertdavor = " OR ";
                         }
@@ -558,8 +547,7 @@ namespace DBFramework
         
         protected static DataTable sucheInDB(DBConnect dbCon, ArrayList suchAttribute, string whereClause, string tableName)
         {
-            string selClause = "*";
-            string sqlText = "SELECT " + selClause + " FROM " + tableName;
+            string sqlText = "SELECT * FROM " + tableName;
             if (suchAttribute.Count > 0)
             {
                 sqlText += " WHERE ";
@@ -573,51 +561,49 @@ namespace DBFramework
                     {
                         sqlText += " AND ";
                     }
-                    if (suchAttribute[i].GetType().BaseType.ToString().CompareTo("DBFramework.DBAttrBasis") == 0)
+                    if (suchAttribute[i].GetType().BaseType == typeof(DBAttrBasis))
                     {
                         suchAttr = (DBAttrBasis)suchAttribute[i];
-                        int vgl = suchAttr.getVergleichsOperator();
                         wert = suchAttr.toString();
-                        switch (vgl)
+                        switch (suchAttr.getVergleichsOperator())
                         {
-                            case 1:
+                            case DBAttrBasis.KLEINER:
                                 {
                                     vergleich = "<";
                                     break;
                                 }
-                            case 2:
+                            case DBAttrBasis.KLEINERGLEICH:
                                 {
                                     vergleich = "<=";
                                     break;
                                 }
-                            case 3:
+                            case DBAttrBasis.GLEICH:
                                 {
                                     vergleich = "=";
                                     break;
                                 }
-                            case 4:
+                            case DBAttrBasis.UNGLEICH:
                                 {
                                     vergleich = "!=";
                                     break;
                                 }
-                            case 5:
+                            case DBAttrBasis.GROESSERGLEICH:
                                 {
                                     vergleich = ">=";
                                     break;
                                 }
-                            case 6:
+                            case DBAttrBasis.GROESSER:
                                 {
                                     vergleich = ">";
                                     break;
                                 }
-                            case 9:
+                            case DBAttrBasis.LIKE:
                                 {
                                     vergleich = " LIKE ";
-                                    string stern = "%";
-                                    suchAttr.setValue(stern + wert + stern);
+                                    suchAttr.setValue("%" + wert + "%");
                                     break;
                                 }
-                            case 10:
+                            case DBAttrBasis.LIKE_RAW:
                                 {
                                     vergleich = " LIKE ";
                                     break;
@@ -677,17 +663,9 @@ namespace DBFramework
                 }
             }
             DataTable dt = new DataTable();
-            SQLiteConnection conn;
-            try
-            {
-                conn = dbCon.getCon();
-                SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(sqlText, conn));
-                dataAdapter.Fill(dt);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            SQLiteConnection conn = dbCon.getCon();
+            SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(sqlText, conn));
+            dataAdapter.Fill(dt);
             return dt;
         }
         
@@ -697,7 +675,7 @@ namespace DBFramework
 
             for (int i = 0; i < suchAttribute.Count; i++)
             {
-                if (suchAttribute[i].GetType().BaseType.ToString().CompareTo("DBFramework.DBAttrBasis") == 0)
+                if (suchAttribute[i].GetType().BaseType == typeof(DBAttrBasis))
                 {
                     DBAttrBasis suchAttr = (DBAttrBasis)suchAttribute[i];
                     sqlText += suchAttr.toSqlText() + " AND ";
@@ -726,7 +704,7 @@ namespace DBFramework
             string sqlText = "SELECT * FROM " + tableName + " WHERE ";
             for (int i = 0; i < suchAttribute.Count; i++)
             {
-                if (suchAttribute[i].GetType().BaseType.ToString().CompareTo("DBFramework.DBAttrBasis") == 0)
+                if (suchAttribute[i].GetType().BaseType == typeof(DBAttrBasis))
                 {
                     DBAttrBasis suchAttr = (DBAttrBasis)suchAttribute[i];
                     sqlText = sqlText + suchAttr.toSqlText() + " AND ";
@@ -755,7 +733,7 @@ namespace DBFramework
             string sqlText = "SELECT MAX(" + orderAttrName + ") " + orderAttrName + " FROM " + tableName;
             for (int i = 0; i < suchAttribute.Count; i++)
             {
-                if (suchAttribute[i].GetType().BaseType.ToString().CompareTo("DBFramework.DBAttrBasis") == 0)
+                if (suchAttribute[i].GetType().BaseType == typeof(DBAttrBasis))
                 {
                     DBAttrBasis suchAttr = (DBAttrBasis)suchAttribute[i];
                     if (i == 0)
@@ -777,8 +755,7 @@ namespace DBFramework
             SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(new SQLiteCommand(sqlText, conn));
             dataAdapter.Fill(dt);
             rs = dt;
-            string result = dt.Rows[0][orderAttrName].ToString();
-            return result;
+            return dt.Rows[0][orderAttrName].ToString();
         }
         
         protected static void rsClose(DataTable rs) {
@@ -790,22 +767,22 @@ namespace DBFramework
             switch (getStatus())
             {
 
-                case 2:
+                case GEAENDERT:
                     {
                         syncMitDBAendern(dbCon);
-                        status = 1;
+                        status = SYNCHRON;
                         break;
                     }
-                case 5:
+                case NEU:
                     {
                         syncMitDBEinfuegen(dbCon);
-                        status = 1;
+                        status = SYNCHRON;
                         break;
                     }
-                case 9:
+                case LOESCHEN:
                     {
                         syncMitDBLoeschen(dbCon);
-                        status = 6;
+                        status = GELOESCHT;
                         break;
                     }
             }
@@ -819,7 +796,7 @@ namespace DBFramework
             {
                 attribut.setValue(row[attribut.getName()].ToString());
             }
-            status = 1;
+            status = SYNCHRON;
         }
         /**
         Liefert ein Suchattribut mit Vergleichsoperator und Wert

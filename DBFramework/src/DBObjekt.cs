@@ -17,11 +17,11 @@ namespace DBFramework
     public abstract class DBObjekt
     {
         /* Status gegenueber der Datenbank */
-        public static int SYNCHRON = 1;
-        public static int GEAENDERT = 2;
-        public static int NEU = 5;
-        public static int GELOESCHT = 6;
-        public static int LOESCHEN = 9;
+        public const int SYNCHRON = 1;
+        public const int GEAENDERT = 2;
+        public const int NEU = 5;
+        public const int GELOESCHT = 6;
+        public const int LOESCHEN = 9;
 
         protected int status = NEU;
 
