@@ -123,7 +123,6 @@ namespace TT_Display
 
         public void serialPort1_DataReceived(Object sender, SerialDataReceivedEventArgs e)
         {
-            bool isInvokeRequired = true;
             int intanzahl;
             rxBuf = serialPort1.ReadExisting();
             // Without a carriage return the loop keeps reading until "+++" or "\r" shows up. An
@@ -184,11 +183,9 @@ namespace TT_Display
                         // msec 45, then min 2 and sec 3, which is 2:03.45.
                         msec = Convert.ToInt32(payload);
                         sec = Convert.ToInt16(msec / 100);
-                        int millis = sec * 100;
-                        msec -= millis;
+                        msec -= sec * 100;
                         min = sec / 60;
-                        int secs = min * 60;
-                        sec -= secs;
+                        sec -= min * 60;
                         received = true;
                         // While disqualified, the received time is stored but runningStop is not
                         // called.
@@ -202,7 +199,7 @@ namespace TT_Display
                         bereit = false;
                         // This runs on the serial thread, so the button handler is marshalled to
                         // the UI thread. When InvokeRequired is false, the click is skipped.
-                        if (this.InvokeRequired == isInvokeRequired)
+                        if (this.InvokeRequired)
                             Invoke(new button_ClickEventHandler(button_Click), button12, null);
                     }
 
@@ -273,7 +270,7 @@ namespace TT_Display
                                     if (dstAdr == 0x00)
                                     {
                                         voltageBasis = intanzahl;
-                                        loadBasis = (int)((intanzahl - 630) * 6 / 10);
+                                        loadBasis = (intanzahl - 630) * 6 / 10;
                                         basisLow = true;
                                     }
                                     else if ((dstAdr >= 0x01) && (dstAdr <= 0x04))
@@ -341,14 +338,10 @@ namespace TT_Display
                             // are the accessory addresses (second, then first), 6 is the LS2
                             // address and 7 is the LS1 address.
                             lsNo = Convert.ToInt16(payload.Substring(1, 1));
-                            int tempLS2Adr = Convert.ToInt16(payload.Substring(6, 1));
-                            lsAdr[1] = tempLS2Adr;
-                            int tempLS1Adr = Convert.ToInt16(payload.Substring(7, 1));
-                            lsAdr[0] = tempLS1Adr;
-                            int tempZubAdr2 = Convert.ToInt16(payload.Substring(2, 2));
-                            zubAdr[1] = tempZubAdr2;
-                            int tempZubAdr = Convert.ToInt16(payload.Substring(4, 2));
-                            zubAdr[0] = tempZubAdr;
+                            lsAdr[1] = Convert.ToInt16(payload.Substring(6, 1));
+                            lsAdr[0] = Convert.ToInt16(payload.Substring(7, 1));
+                            zubAdr[1] = Convert.ToInt16(payload.Substring(2, 2));
+                            zubAdr[0] = Convert.ToInt16(payload.Substring(4, 2));
                             // Zero barriers switches to simulation, which the Agility split times
                             // in ls1Ausgeloest depend on. Simulation is never reset to false here.
                             if (lsNo == 0)
@@ -363,7 +356,7 @@ namespace TT_Display
                         }
                     }
 
-                    if (this.InvokeRequired == isInvokeRequired)
+                    if (this.InvokeRequired)
                     {
                         // Battery panels are refreshed right away only until the base panel
                         // becomes visible. After that, timer2 refreshes them on its own schedule.
@@ -529,7 +522,6 @@ namespace TT_Display
         private void timer2_Tick(Object sender, EventArgs e)
         {
             int tmpAdr;
-            float tmpC;
             // Load Display für LS1
             if (!serDebug.Equals(""))
             {
@@ -591,7 +583,6 @@ namespace TT_Display
                     }
                 }
             }
-            tmpC = System.Convert.ToSingle((loadLS2 - 20) * 6);
             if (voltageBasis > 630)
             {
                 int voltageBasisInt = 0;
@@ -604,11 +595,10 @@ namespace TT_Display
                 loadBasis = voltageBasisInt;
                 if (voltageBasis < 600)
                     loadBasis = 600;
-                System.Drawing.Color actcolor = System.Drawing.Color.Red;
-                pAkkuBasis.BackColor = actcolor;
+                pAkkuBasis.BackColor = System.Drawing.Color.Red;
                 pAkkuBasis.Visible = true;
                 akkuBasis.Value = loadBasis;
-                lBasis.Text = String.Format("{0:f2}V", (float)(voltageBasis / 100));
+                lBasis.Text = String.Format("{0:f2}V", voltageBasis / 100);
             }
             else
             {
@@ -625,16 +615,15 @@ namespace TT_Display
                     if (voltageBasis < 600)
                         loadBasis = 600;
                     pAkkuBasis.Visible = true;
-                    System.Drawing.Color actcolor = System.Drawing.Color.Orange;
-                    pAkkuBasis.BackColor = actcolor;
+                    pAkkuBasis.BackColor = System.Drawing.Color.Orange;
                     akkuBasis.Value = loadBasis;
-                    lBasis.Text = String.Format("über USB {0:f2}V", (float)(voltageBasis / 100));
+                    lBasis.Text = String.Format("über USB {0:f2}V", voltageBasis / 100);
                 }
             }
             for (int i1 = 0; i1 < lsVoltage.Length; i1++)
             {
                 int intVal = lsVoltage[i1];
-                double tmpC1 = (double)intVal;
+                double tmpC1 = intVal;
                 // A barrier is shown only above 590. Values 591-599 are raised to 600 for the bar.
                 if (intVal > 590)
                 {
@@ -673,7 +662,7 @@ namespace TT_Display
         /// Toggles display power. Both paths reset the barrier addresses and split arrays, and
         /// query the operating mode again if a port is known.
         /// </summary>
-        private void button17_Click(Object sender, EventArgs e)
+        private void displayEinAus(Object sender, EventArgs e)
         {
             if (!powerOn)
             {
@@ -728,8 +717,6 @@ namespace TT_Display
                 panelDisplayHg.Visible = false;
                 panelNavigation.Visible = true;
                 panelTeamlistAuswahl.Visible = false;
-                panelErgebnisse.Visible = false;
-                panelEditTeamliste.Visible = false;
                 load = false;
             } else if (sender.Equals(btnWettkampf) || sender.Equals(btnCloseDisplay) || sender.Equals(btnConnect))
             {
@@ -747,7 +734,7 @@ namespace TT_Display
                         running = 0;
                         cbDisziplin.Items.Clear();
                         cbGruppe.Items.Clear();
-                        button17_Click(sender, null);
+                        displayEinAus(sender, null);
                         // prüfen ob Wettkampf auch Agility und THS enthält
                         if (TeilnehmerDisplay.getAllALaufTeilnehmerByGruppe(dbCon, "A1", "", "StartPos", wkId).Rows.Count > 0)
                             cbDisziplin.Items.Add("A1");
@@ -855,11 +842,9 @@ namespace TT_Display
                     
                     if (!portFound)
                     {
-                        portNames = new System.Collections.ArrayList();
-                        ArrayList portCom = ComPortNames(VID1, PID1);
-                        portNames = portCom;
+                        portNames = ComPortNames(VID1, PID1);
                         // Falls back to the second VID/PID pair when the first finds no port.
-                        if (portCom.Count < 1)
+                        if (portNames.Count < 1)
                             portNames = ComPortNames(VID, PID);
                         foreach (string s in portNames)
                         {

@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Text.RegularExpressions;
 using System.IO.Ports;
-using System.Runtime.InteropServices;
 using System.Linq;
 using System.IO;
 using System.Timers;
 
-using uint8_t = System.Byte;
 using AgilityDbBib;
 
 
@@ -25,7 +23,6 @@ namespace TT_Display
         /// arrived. Marks each light barrier whose address is above zero as present, so lsNo ends
         /// as the highest such barrier: 1 or 2.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         private bool getBetriebsModus()
         {
             portFound = false;
@@ -141,14 +138,9 @@ namespace TT_Display
                     this.serialPort1.PortName = "COM7";
                     this.serialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort1_DataReceived);
 
-                    portNames = new ArrayList();
+                    portNames = ComPortNames(VID1, PID1);
 
-                    ArrayList pN = ComPortNames(VID1, PID1);
-
-
-                    portNames = pN;
-
-                    if (pN.Count < 1)
+                    if (portNames.Count < 1)
                     {
                         portNames = ComPortNames(VID, PID);
                     }
@@ -160,15 +152,15 @@ namespace TT_Display
                     this.schnittstellenToolStripMenuItem.DropDown.Items.Clear();
                     foreach (String s in portNames)
                     {
-                        int num1 = Convert.ToInt32(s.Substring(3));
-                        ToolStripMenuItem anms = new ToolStripMenuItem(s);
-                        anms.Text = s.Substring(0, 3) + " " + s.Substring(3);
-                        anms.Image = null;
-                        anms.Click += new System.EventHandler(this.schnittstelleToolStripMenuItem_Click);
-                        this.schnittstellenToolStripMenuItem.DropDown.Items.Add(anms);
+                        int portNr = Convert.ToInt32(s.Substring(3));
+                        ToolStripMenuItem portItem = new ToolStripMenuItem(s);
+                        portItem.Text = s.Substring(0, 3) + " " + s.Substring(3);
+                        portItem.Image = null;
+                        portItem.Click += new System.EventHandler(this.schnittstelleToolStripMenuItem_Click);
+                        this.schnittstellenToolStripMenuItem.DropDown.Items.Add(portItem);
 
                         statusBarL1.Text = "Suche Basisstation ....";
-                        if (num1 > 1 && portFound == false)
+                        if (portNr > 1 && portFound == false)
                         {
                             serialPort1.Close();
 
@@ -512,11 +504,11 @@ namespace TT_Display
                                 startSpalte = 28;
 
                             }
-                            var feel = dgvTeilnehmer.SelectedRows[0].Cells[startSpalte].Value.ToString();
+                            var laufzeit = dgvTeilnehmer.SelectedRows[0].Cells[startSpalte].Value.ToString();
                             // Because && binds tighter than ||, this reads as (time set and line1
                             // shown) or disqual. A row that already has a time, or a
                             // disqualification, is saved and moves on to the next starter.
-                            if (!feel.Equals("0.00") && !feel.Equals("0,00") && !lcdLine1.Equals(" ") || disqual)
+                            if (!laufzeit.Equals("0.00") && !laufzeit.Equals("0,00") && !lcdLine1.Equals(" ") || disqual)
                             {
                                 // naechsten Teilnehmer vorspringen
                                 saveTeilnehmerResults();
@@ -839,14 +831,12 @@ namespace TT_Display
                     if (!cbAutoScan.Checked)
                     {
                         gbStartRf.Visible = true;
-                        Color info = Color.Chartreuse;
-                        panelInfo.BackColor = info;
+                        panelInfo.BackColor = Color.Chartreuse;
                     }
                     else
                     {
                         gbStartRf.Visible = false;
-                        Color info1 = Color.WhiteSmoke;
-                        panelInfo.BackColor = info1;
+                        panelInfo.BackColor = Color.WhiteSmoke;
                     }
                 }
 
@@ -875,8 +865,7 @@ namespace TT_Display
                             newDt["startpos"] = (dtScan.Rows.Count + 1).ToString();
                             newDt["startno"] = startNummer3;
                             dtScan.Rows.Add(newDt);
-                            Color info = Color.Chartreuse;
-                            dgvTeilnehmer.Rows[i].DefaultCellStyle.BackColor = info;
+                            dgvTeilnehmer.Rows[i].DefaultCellStyle.BackColor = Color.Chartreuse;
                             i++;
                         }
                         while (i <= dgvTeilnehmer.CurrentCell.RowIndex);
@@ -985,16 +974,13 @@ namespace TT_Display
                         {
                             do
                             {
-                                Color info = Color.Chartreuse;
-                                dgvTeilnehmer.Rows[cr].DefaultCellStyle.BackColor = info;
+                                dgvTeilnehmer.Rows[cr].DefaultCellStyle.BackColor = Color.Chartreuse;
                                 cr++;
                             }
                             while (cr < dtScan.Rows.Count);
                         }
 
-                        Color info1 = Color.WhiteSmoke;
-                        panelInfo.BackColor = info1;
-                        gbStartRf.Visible = false;
+                        panelInfo.BackColor = Color.WhiteSmoke;
                         gbStartRf.Visible = false;
 
                         btnStartRf.Enabled = false;
