@@ -48,7 +48,7 @@ namespace TT_Display
                 {
                     // The factor is recomputed only when both values are positive, which keeps a
                     // zero from being used as the divisor. For example, 180 / 60 gives 3.00.
-                    multi = (float)(Convert.ToSingle(laenge) / Convert.ToSingle(stdZeit));
+                    multi = Convert.ToSingle(laenge) / Convert.ToSingle(stdZeit);
                 }
                 tbMultiplikator.Text = $"{multi:f2}";
             }
@@ -56,7 +56,7 @@ namespace TT_Display
             // the one being typed in. For example, 180 / 2.5 gives 72.
             if (!sender.Equals(tbStdZeit))
             {
-                tbStdZeit.Text = $"{Convert.ToInt16((float) laenge/multi):d}";
+                tbStdZeit.Text = $"{Convert.ToInt16(laenge / multi):d}";
             }
             // The maximum time is 1.5 times the standard time now in its box. For example, 72
             // gives 108.
@@ -97,7 +97,7 @@ namespace TT_Display
                 {
                     if (laenge > 0 && stdZeit > 0)
                     {
-                        multi = (float)(Convert.ToSingle(laenge) / Convert.ToSingle(stdZeit));
+                        multi = Convert.ToSingle(laenge) / Convert.ToSingle(stdZeit);
                     }
                     multiText = $"{multi:f2}";
                 }
@@ -458,7 +458,7 @@ namespace TT_Display
                                     var minuten =
                                         (Convert.ToSingle(Regex.Replace(zeitString,
                                              @"(\d+):\d+:\d+", "$1,00")) * 60.0f);
-                                    var zeit = (float) Convert.ToSingle(Regex.Replace(zeitString,
+                                    var zeit = Convert.ToSingle(Regex.Replace(zeitString,
                                                    @"\d+:(\d+):(\d+)", "$1,$2")) + minuten;
 
                                     int tmpStdZeit = Convert.ToInt16(tbStdZeit.Text);
@@ -483,9 +483,8 @@ namespace TT_Display
                                     failuresA3 = fehl;
                                 }
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
-                                var tmpTyp = ex.ToString();
                             }
                         }
                     }

@@ -211,10 +211,9 @@ namespace TT_Display
         {
             if (e.Button == MouseButtons.Right)
             {
-                int pos = e.RowIndex;
                 // A right click moves the binding position to the clicked row, so a context action
                 // works on that row even if it was not selected.
-                bs.Position = pos;
+                bs.Position = e.RowIndex;
             }
         }
 
@@ -232,23 +231,19 @@ namespace TT_Display
                     newrow["startpos"] = dgvTeilnehmer.Rows[start].Cells["startpos"].Value;
                     newrow["startno"] = dgvTeilnehmer.Rows[start].Cells["startnr"].Value;
                     dtScan.Rows.Add(newrow);
-                    Color color = Color.Chartreuse;
-                    dgvTeilnehmer.Rows[start].DefaultCellStyle.BackColor = color;
+                    dgvTeilnehmer.Rows[start].DefaultCellStyle.BackColor = Color.Chartreuse;
                     start++;
                 }
                 // Once rows have been filled in this way, the start-release group is hidden and
                 // the info panel goes back to its neutral colour.
                 gbStartRf.Visible = false;
                 btnStartRf.Enabled = false;
-                Color panelColor = Color.WhiteSmoke;
-                panelInfo.BackColor = panelColor;
+                panelInfo.BackColor = Color.WhiteSmoke;
             }
             // The back button is enabled on every row except the first, and the forward button on
             // every row except the last.
-            Boolean backActive = rowIndex > 0;
-            navBarWkPosFirst.Enabled = backActive;
-            Boolean forwardActive = (rowIndex < dgvTeilnehmer.Rows.Count - 1);
-            navBarWkPosLast.Enabled = forwardActive;
+            navBarWkPosFirst.Enabled = rowIndex > 0;
+            navBarWkPosLast.Enabled = rowIndex < dgvTeilnehmer.Rows.Count - 1;
 
             DataGridViewRow row = dgvTeilnehmer.Rows[e.RowIndex];
             TeilnehmerDisplay selTeilnehmer = AgilityDbBib.TeilnehmerDisplay.getTeilnehmerByStartnummer(dbCon, Convert.ToInt16(row.Cells["StartNr"].Value), wkId);
@@ -382,11 +377,9 @@ namespace TT_Display
         {
             if (((DataGridView)sender).Rows.Count > 0)
             {
-                // The display flag is false for the main entrant grid and true for every other
+                // The editor flag is false for the main entrant grid and true for every other
                 // grid that shares this handler.
-                bool display = sender.Equals(dgvTeilnehmer) ? false : true;
-
-                setDgvColumnOptions(null, display);
+                setDgvColumnOptions(null, !sender.Equals(dgvTeilnehmer));
             }
         }
         #endregion EventHandlerTeilnehmerliste
@@ -529,20 +522,16 @@ namespace TT_Display
             wettkampf = AgilityDbBib.Wettkampf.getWettkampfByName(dbCon, tbTeamlisteBez.Text);
             wkId = wettkampf.getWkIdAttr().intValue();
 
-            teams = nudTeamsCnt.Value;
             if (TEAMS < teams)
             {
                 // Placeholder entrants are created with consecutive start numbers counted from the
                 // first start number, and start positions from 1. For example, a first number of
                 // 100 and 3 teams give start numbers 100, 101 and 102 at positions 1, 2 and 3.
-                for (int cnt = 1; (decimal)(cnt - 1) < teams; cnt++)
+                for (int cnt = 1; cnt - 1 < teams; cnt++)
                 {
-                    int merker = cnt;
-                    int merk2 = cnt;
-                    decimal mod = nudFirstStartNo.Value;
-                    decimal startNo = (decimal)(cnt - 1) + mod;
+                    decimal startNo = cnt - 1 + nudFirstStartNo.Value;
                     var teilnehmer = AgilityDbBib.TeilnehmerDisplay.getNeuenTeilnehmer(dbCon, Convert.ToInt16(startNo),
-                        "Starter", merk2.ToString(), "Hund " + merker.ToString(), wkId);
+                        "Starter", cnt.ToString(), "Hund " + cnt.ToString(), wkId);
 
                     // If that start number already exists for the competition, the stored entrant
                     // is updated instead of a new one being created.
@@ -599,14 +588,10 @@ namespace TT_Display
             setDgvTeilnehmerListe(teilnehmer, true);
             dgvEditTeamlist.ReadOnly = false;
             bNavTeamlistenEditor.BindingSource = bs;
-            bool dis1 = bs.Position < bs.Count - 1 ? true : false;
-            tsBtnStartNoUp.Enabled = dis1;
-            bool dis2 = bs.Position < bs.Count - 1 ? true : false;
-            tsBtnStartPosUp.Enabled = dis2;
-            bool dis3 = bs.Position > 0;
-            tsBtnStartNoDown.Enabled = dis3;
-            bool dis4 = bs.Position > 0;
-            tsBtnStartPosDown.Enabled = dis4;
+            tsBtnStartNoUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartPosUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartNoDown.Enabled = bs.Position > 0;
+            tsBtnStartPosDown.Enabled = bs.Position > 0;
             exportToolStripMenuItem.Enabled = true;
         }
 
@@ -658,12 +643,10 @@ namespace TT_Display
 
         private void btnConnect_Click(object sender, EventArgs e)
         {
-            portNames = new ArrayList();
             // Ports matching the VID1/PID1 pair are preferred. The VID/PID pair is searched only
             // when none of those is found.
-            ArrayList handlers = ComPortNames(VID1, PID1);
-            portNames = handlers;
-            if (handlers.Count < 1)
+            portNames = ComPortNames(VID1, PID1);
+            if (portNames.Count < 1)
             {
                 portNames = ComPortNames(VID, PID);
             }

@@ -159,7 +159,7 @@ namespace TT_Display
         /// <summary>
         /// Erzeuge Columns für die Combobox Spalten im Teamlisten-Editor
         /// </summary>
-        private DataGridView setTeamEditComboBoxColoumns(DataGridView dgv)
+        private DataGridView setTeamEditComboBoxColumns(DataGridView dgv)
         {
             DataGridViewComboBoxColumn comboBoxAColumn = new DataGridViewComboBoxColumn();
             comboBoxAColumn.DataPropertyName = "A_Lauf";
@@ -239,7 +239,7 @@ namespace TT_Display
         /// <summary>
         /// Erzeuge Columns für die Combobox Spalten in der Liste
         /// </summary>
-        private DataGridView setTeamListComboBoxColoumns(DataGridView dgv)
+        private DataGridView setTeamListComboBoxColumns(DataGridView dgv)
         {
             DataGridViewComboBoxColumn comboBoxA1Column = new DataGridViewComboBoxColumn();
             comboBoxA1Column.DataPropertyName = "Dis_A1";
@@ -331,18 +331,18 @@ namespace TT_Display
             // One width unit is one hundredth of the usable width. For example, a 1000 px grid
             // with 40 px row headers and a scrollbar gives (1000-2-40-15)/100 = 9.43, so a width
             // factor of 8 gives 75 px.
-            float rasterBreite = (float)((Convert.ToSingle(dgv.Width + spaltenbreiteVerschiebung) - dgvScrollbarWidth) / 100);
+            float rasterBreite = (Convert.ToSingle(dgv.Width + spaltenbreiteVerschiebung) - dgvScrollbarWidth) / 100;
 
             // spalten sichtbarkeit und Reihenfolge
             if (editor)
             {
-                dgv = setTeamEditComboBoxColoumns(dgv);
+                dgv = setTeamEditComboBoxColumns(dgv);
 
                 dgv.Columns["A_Lauf"].HeaderText = "A-Läufe";
 
                 // The editor widths add up to 8*5+11+9+14+18+16 = 108 units, a bit more than the
                 // grid width, so the grid can scroll sideways.
-                short colNormalWidth = (short)Convert.ToInt16(rasterBreite * 8);
+                short colNormalWidth = Convert.ToInt16(rasterBreite * 8);
 
                 dgv.Columns["StartNr"].Width = colNormalWidth;
                 dgv.Columns["StartPos"].Width = colNormalWidth;
@@ -351,10 +351,10 @@ namespace TT_Display
                 dgv.Columns["Open"].Width = colNormalWidth;
                 dgv.Columns["Spiele"].Width = colNormalWidth;
                 dgv.Columns["Gruppe"].Width = Convert.ToInt16(rasterBreite * 9);
-                dgv.Columns["HfVorname"].Width = Convert.ToInt16(rasterBreite * (float)14);
+                dgv.Columns["HfVorname"].Width = Convert.ToInt16(rasterBreite * 14);
                 dgv.Columns["HfNachname"].Width = Convert.ToInt16(rasterBreite * 18);
                 // This assignment also overwrites colNormalWidth, but no later line reads it.
-                dgv.Columns["HundName"].Width = colNormalWidth = Convert.ToInt16(rasterBreite * 16);
+                dgv.Columns["HundName"].Width = Convert.ToInt16(rasterBreite * 16);
 
                 dgv.Columns["Fehler_A1"].Visible = false;
                 dgv.Columns["Fehler_J1"].Visible = false;
@@ -378,7 +378,7 @@ namespace TT_Display
             }
             else
             {
-                dgv = setTeamListComboBoxColoumns(dgv);
+                dgv = setTeamListComboBoxColumns(dgv);
 
                 // Only the first letter of the discipline chooses which A/J/O/S result block is
                 // shown, matching the column choice in the buttons.
@@ -401,7 +401,7 @@ namespace TT_Display
                     dgv.Columns["Dis_S1"].Visible = false;
 
                     dgv.Columns["Fehler_A1"].Visible = true;
-                    short colNormalWidth = (short)Convert.ToInt16(rasterBreite * 9);
+                    short colNormalWidth = Convert.ToInt16(rasterBreite * 9);
                     dgv.Columns["Fehler_A1"].Width = colNormalWidth;
 
                     dgv.Columns["Verweigerungen_A1"].Visible = true;
@@ -432,7 +432,7 @@ namespace TT_Display
                     dgv.Columns["Dis_S1"].Visible = false;
 
                     dgv.Columns["Fehler_J1"].Visible = true;
-                    short colNormalWidth = (short)Convert.ToInt16(rasterBreite * 9);
+                    short colNormalWidth = Convert.ToInt16(rasterBreite * 9);
                     dgv.Columns["Fehler_J1"].Width = colNormalWidth;
 
                     dgv.Columns["Verweigerungen_J1"].Visible = true;
@@ -463,7 +463,7 @@ namespace TT_Display
                     dgv.Columns["Dis_S1"].Visible = false;
 
                     dgv.Columns["Fehler_O1"].Visible = true;
-                    short colNormalWidth = (short)Convert.ToInt16(rasterBreite * 9);
+                    short colNormalWidth = Convert.ToInt16(rasterBreite * 9);
                     dgv.Columns["Fehler_O1"].Width = colNormalWidth;
 
                     dgv.Columns["Verweigerungen_O1"].Visible = true;
@@ -494,7 +494,7 @@ namespace TT_Display
                     dgv.Columns["Dis_O1"].Visible = false;
 
                     dgv.Columns["Fehler_S1"].Visible = true;
-                    short colNormalWidth = (short)Convert.ToInt16(rasterBreite * 9);
+                    short colNormalWidth = Convert.ToInt16(rasterBreite * 9);
                     dgv.Columns["Fehler_S1"].Width = colNormalWidth;
 
                     dgv.Columns["Verweigerungen_S1"].Visible = true;
@@ -679,9 +679,9 @@ namespace TT_Display
 
                 // Fehler sits one column before Verweigerungen in each block: 14, 18, 22, 26. An
                 // empty or DBNull cell counts from zero.
-                int verweigerungen;
-                int.TryParse(Convert.ToString(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value), out verweigerungen);
-                int result = sender.Equals(btnFehlerPlus) ? verweigerungen + 1 : verweigerungen > 0 ? verweigerungen - 1 : 0;
+                int anzahlFehler;
+                int.TryParse(Convert.ToString(dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value), out anzahlFehler);
+                int result = sender.Equals(btnFehlerPlus) ? anzahlFehler + 1 : anzahlFehler > 0 ? anzahlFehler - 1 : 0;
                 dgvTeilnehmer.SelectedRows[0].Cells[colNr].Value = result;
             }
         }
