@@ -34,7 +34,6 @@ namespace TT_Display
 
             OleDbConnection objConn = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0; " +
                "data source='" + capFile + " '; Extended Properties=Excel 8.0;");
-            Exception eOut = null;
             DataTable dt = null;
             try
             {
@@ -47,8 +46,7 @@ namespace TT_Display
             }
             catch (Exception ee)
             {
-                eOut = ee;
-                MessageBox.Show(eOut.Message);
+                MessageBox.Show(ee.Message);
             }
 
             // A null result means this tournament name already exists. The user must confirm
@@ -213,8 +211,7 @@ namespace TT_Display
             catch (Exception ee)
             {
                 objConn.Close();
-                eOut = ee;
-                MessageBox.Show(eOut.Message);
+                MessageBox.Show(ee.Message);
                 return;
             }
             // Alte Startpositionen löschen
@@ -250,7 +247,7 @@ namespace TT_Display
                
                 string teamNr = rowData.Cells["teamnr"].Value.ToString();
 
-                bool gemeldet =  rowData.Cells["gemeldet"].Value.ToString().Equals("True") ? true : false;
+                bool gemeldet =  rowData.Cells["gemeldet"].Value.ToString().Equals("True");
                 // The team number must contain a digit, and the dog must be marked as entered.
                 if (Regex.IsMatch(teamNr, "^\\d+$") && gemeldet )
                 {
@@ -398,8 +395,8 @@ namespace TT_Display
                                     if (fmin > 60) fhour = (float)(fmin / 60.0);
                                     else fhour = 0;
                                     float fshour =  (int) Math.Abs(fhour) * 60;
-                                    fsec = (int) Math.Abs((float)(fmin - fshour));
-                                    int nmsec = (int) Math.Abs((float)((fmin - fsec-fshour) * 100));
+                                    fsec = (int) Math.Abs(fmin - fshour);
+                                    int nmsec = (int) Math.Abs((fmin - fsec-fshour) * 100);
                                     ziel = String.Format("{0:0}.{1:00}", fsec+fshour, nmsec);
 
                                     // Prüfe Einsatz
@@ -490,7 +487,7 @@ namespace TT_Display
 		void panelTime_Resize(object sender, EventArgs e)
         {
             float digW = panelTime.Width;
-            float digRat = (float)(digW / 542f * 10f);
+            float digRat = digW / 542f * 10f;
             // At digRat 30 or more (panel width 1626 or above), the LCD keeps its last size.
             if (digRat < 30)
             {

@@ -66,9 +66,8 @@ namespace TT_Display
 						// swallowed and the export goes on.
 						System.IO.File.Copy(ds, path, false);
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
-						ex.ToString();
 					}
 				}
 
@@ -186,7 +185,6 @@ namespace TT_Display
 										temp = "Jumping 1";
 									else
 										temp = System.Text.RegularExpressions.Regex.Replace(temp1, @"(\w)\s(\d)", "$1$2");
-									temp1 = temp;
 									temp1 = System.Text.RegularExpressions.Regex.Replace(temp,@"Spiel","Spiele");
 									// A repeated name makes Hashtable.Add throw, which aborts the
 									// CAP export through the outer catch.
@@ -281,8 +279,8 @@ namespace TT_Display
 											f = st - std;
 										else
 											f = 0;
-										min = f + 0;
-										soll = Convert.ToInt16(dr["Verweigerungen_" + kz1 + "1"].ToString()) * 5 + 0;
+										min = f;
+										soll = Convert.ToInt16(dr["Verweigerungen_" + kz1 + "1"].ToString()) * 5;
 										soll += Convert.ToInt16(dr["Fehler_" + kz1 + "1"].ToString()) * 5;
 										// The sort key is the penalties plus the time faults plus
 										// the time. With 1 refusal, 1 fault, a time of 40 and a
@@ -335,8 +333,8 @@ namespace TT_Display
 										f = st - std;
 									else
 										f = 0;
-									min = f + 0;									// Zeitfehler
-									st = Convert.ToInt16(dr["Verweigerungen_" + kz + "1"].ToString()) * 5 + 0;	// Verweigerungen
+									min = f;									// Zeitfehler
+									st = Convert.ToInt16(dr["Verweigerungen_" + kz + "1"].ToString()) * 5;	// Verweigerungen
 									st = Convert.ToInt16(dr["Fehler_" + kz + "1"].ToString()) * 5 + st;			// Hindernisfehler
 									// From here on, st holds the points: faults times 5 plus
 									// refusals times 5 plus time faults, or 0 if disqualified.
@@ -387,7 +385,6 @@ namespace TT_Display
 							// Reaching this catch also means the discipline or class lookup
 							// failed.
 							thsCon.Close();
-							exc.ToString();
 							System.Windows.Forms.MessageBox.Show("Fehler beim Export zu CAP:\r\n" + exc.ToString());
 							statusBarL1.Text = "CAP Export abgebrochen";
 							// Ende der TCC Exportbehandlung
@@ -523,7 +520,7 @@ namespace TT_Display
 							temp = System.Text.RegularExpressions.Regex.Replace(exc.Message, @"vorhanden", "geöffnet. Bitte schließen Sie zuerst das Excel Sheet.");
 							System.Windows.Forms.MessageBox.Show(temp);
 							erfolg = false;
-						};
+						}
 					}
 				}
 				// A failed open or write on either path leaves erfolg false and shows this general

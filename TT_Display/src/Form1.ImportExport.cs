@@ -321,14 +321,10 @@ namespace TT_Display
             setDgvTeilnehmerListe(datatable, true);
             dgvEditTeamlist.ReadOnly = false;
             bNavTeamlistenEditor.BindingSource = bs;
-            bool firstPos = bs.Position < bs.Count - 1;
-            tsBtnStartNoUp.Enabled = firstPos;
-            bool lastPos = bs.Position < bs.Count - 1;
-            tsBtnStartPosUp.Enabled = lastPos;
-            bool firstNo = bs.Position > 0;
-            tsBtnStartNoDown.Enabled = firstNo;
-            bool lastNo = bs.Position > 0;
-            tsBtnStartPosDown.Enabled = lastNo;
+            tsBtnStartNoUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartPosUp.Enabled = bs.Position < bs.Count - 1;
+            tsBtnStartNoDown.Enabled = bs.Position > 0;
+            tsBtnStartPosDown.Enabled = bs.Position > 0;
         }
         /// <summary>
         /// Cancelling also unchecks the radio button, so clicking it again reopens the panel and
@@ -356,8 +352,7 @@ namespace TT_Display
         /// <param name="doc">Zu oeffnetede Datei</param>
         private void showDocument(string typ, string doc)
         {
-            bool start = true,
-                dateiExists = true;
+            bool dateiExists = true;
             string pathReg1 = "",
                 file;
             string[] files = new string[1];
@@ -395,15 +390,14 @@ namespace TT_Display
                 files = file.Split(new char[] { '"' });
                 // The program is started only if the file-type key was found and the program file
                 // exists. Otherwise the message below is shown.
-                if (dateiExists.Equals(start) && files.Length > 1 &&
-                    File.Exists(files[1].ToString()).Equals(start))
+                if (dateiExists && files.Length > 1 &&
+                    File.Exists(files[1]))
                 {
                     Process prozess = new Process();
-                    prozess.StartInfo.FileName = files[1].ToString();
-                    String maohi = "\"";
+                    prozess.StartInfo.FileName = files[1];
                     // The document path is quoted so that paths containing spaces stay one
                     // argument.
-                    prozess.StartInfo.Arguments = maohi + doc + maohi;
+                    prozess.StartInfo.Arguments = "\"" + doc + "\"";
                     prozess.StartInfo.UseShellExecute = true;
                     prozess.Start();
                     return;
@@ -682,17 +676,17 @@ namespace TT_Display
                 do
                 {
                     DBAttrBasis ab = (DBAttrBasis)v[i];
-                    string consteichen;
+                    string trennzeichen;
 
                     if (texttitle.Equals(""))
                     {
-                        consteichen = "";
+                        trennzeichen = "";
                     }
                     else
                     {
-                        consteichen = ",";
+                        trennzeichen = ",";
                     }
-                    texttitle = texttitle + consteichen;
+                    texttitle = texttitle + trennzeichen;
 
                     int attLength = ab.getAttrStatic().getSize();
                     texttitle = texttitle + "[" + ab.getName() + "] char(" + attLength.ToString() + ")";
@@ -707,9 +701,8 @@ namespace TT_Display
         {
             DataView dv = null;
             IEnumerator myEnumerator = null;
-            DataRowView rowWkl = null; ;
+            DataRowView rowWkl = null;
             DataColumn column = null;
-            Exception ex = null;
             OleDbCommand myCommand = null;
             string sfields = null;
             string values = null;
@@ -799,17 +792,17 @@ namespace TT_Display
                             for (i = 0; i < trs.Columns.Count; i++)
                             {
                                 column = trs.Columns[i];
-                                string konstykeinzel;
+                                string platzhalter;
 
                                 if (text.Equals(""))
                                 {
-                                    konstykeinzel = "?";
+                                    platzhalter = "?";
                                 }
                                 else
                                 {
-                                    konstykeinzel = ", ?";
+                                    platzhalter = ", ?";
                                 }
-                                text = text + konstykeinzel;
+                                text = text + platzhalter;
                                 paramValues.Add(rowWkl[i].ToString());
                             }
                             // Removing the " char(n)" parts turns the definition into the column
@@ -828,9 +821,8 @@ namespace TT_Display
                         }
                         myConnection.Close();
                     }
-                    catch (Exception f)
+                    catch (Exception ex)
                     {
-                        ex = f;
                         myConnection.Close();
                         MessageBox.Show(ex.Message);
                         // A failure in one table is reported and recorded, but the loop still

@@ -37,7 +37,6 @@ namespace TT_Display {
 
             bool ok = true;
 
-            System.Exception ex = null;
 
             string strWettbewerbUnterart;
             string strWkName;
@@ -94,7 +93,6 @@ namespace TT_Display {
                         dgvEditTeamlist.DataMember = "[" + name + "]";
 
                         for (int row = 0; row < dgvEditTeamlist.Rows.Count; row++) {
-                            DataGridViewRow r = dgvEditTeamlist.Rows[row];
                             if (name.Equals("Teilnehmer")) {
                                 runId = Convert.ToInt16(dgvEditTeamlist.Rows[row].Cells[0].Value.ToString());
                                 kuerzelId = Convert.ToInt16(dgvEditTeamlist.Rows[row].Cells[1].Value.ToString());
@@ -216,9 +214,8 @@ namespace TT_Display {
                         }
                     }
                 }
-                catch (System.Exception e1) {
+                catch (System.Exception ex) {
                     con.Close();
-                    ex = e1;
                     MessageBox.Show(ex.Message);
                     ok = false;
                 }
@@ -457,9 +454,6 @@ namespace TT_Display {
             StreamReader reader;
             WebResponse res = null;
             WebRequest req = null;
-            res = null;
-            reader = null;
-            html = null;
             string cg = "";
             DialogResult dr;
             string urlQuery = "https://updates.example/extras/updates.php"
@@ -481,7 +475,6 @@ namespace TT_Display {
                 }
                 else if (Regex.IsMatch(html, @".*?<status>newversion</status>.*$", RegexOptions.Singleline)) {
                     cg = Regex.Replace(html, @".*?<description>(.*?)</description>.*$", "$1", RegexOptions.Singleline);
-                    dr = DialogResult.None;
                     dr = MessageBox.Show("Eine neue Version von TT-Display ist vorhanden.\r\n"
                             + "Wollen Sie die neue Version jetzt herunterladen und installieren?\r\n\r\n"
                             + cg, "Neue Version", MessageBoxButtons.YesNo);
@@ -490,7 +483,7 @@ namespace TT_Display {
                     }
                 }
             }
-            catch (Exception ex) {
+            catch (Exception) {
                 MessageBox.Show("Der Downloadserver ist derzeit nicht erreichbar.\r\n"
                                 + "Zum Download des Updates wird eine Internetverbindung benötigt.\r\n"
                                 + "Stellen Sie sicher, dass der Computer mit dem Internet verbunden ist.",
