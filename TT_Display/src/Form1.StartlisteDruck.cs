@@ -21,7 +21,6 @@ namespace TT_Display
             string content;
             DataTable TDisplay = null;
             int page = 0;
-            DataRow dr;
 
             StreamReader sr;
 
@@ -29,7 +28,6 @@ namespace TT_Display
             int x_smpl = 0;
             counter = 0; index = 0;
 
-            ReportPath = ReportPath;
             string pathName = ReportPath + "\\startliste.rpc";
 
             int ir_smpl = 0, it_smpl = 0;
@@ -79,7 +77,6 @@ namespace TT_Display
                             teilnehmer = Regex.Replace(bufReport, ".*?<agility>(.*?)</agility>.*$", "$1");
                         else
                             teilnehmer = "";
-                        string teilnehmerHeader = header;
 
                         string footer;
                         if (bufReport.IndexOf("<footer>") > -1)
@@ -119,11 +116,9 @@ namespace TT_Display
 
                         foreach (DataRow item in TDisplay.Rows)
                         {
-                            dr = item;
-
-                            content = dr["HfVorname"].ToString() + " " + dr["HfNachname"].ToString();
-                            string hundname = dr["hundName"].ToString();
-                            string startNr = dr["StartNr"].ToString();
+                            content = item["HfVorname"].ToString() + " " + item["HfNachname"].ToString();
+                            string hundname = item["hundName"].ToString();
+                            string startNr = item["StartNr"].ToString();
                             // Each entrant appends a fresh copy of the repeat block. The following
                             // replacements run over the whole buffer, but earlier copies no longer
                             // contain placeholders, so only the new copy changes.
@@ -155,7 +150,7 @@ namespace TT_Display
                                 prtDoc.Print();
                                 // The next page starts again from the header plus the static part
                                 // of the entrant section.
-                                bufReport = teilnehmerHeader + teilnehmer;
+                                bufReport = header + teilnehmer;
                                 bufReport = Regex.Replace(bufReport, @"\$disziplin", sDisziplin);
                             }
                       
@@ -187,7 +182,7 @@ namespace TT_Display
                 {
                     // The lazy prefix picks the leftmost marker. The number may contain a comma,
                     // which Convert.ToSingle reads with the current culture.
-                    int t = (int)((float)Convert.ToSingle(Regex.Replace(bufReport, "^.*?([0-9,]+)\\+y1.*$", "$1")) + (float)yr);
+                    int t = (int)(Convert.ToSingle(Regex.Replace(bufReport, "^.*?([0-9,]+)\\+y1.*$", "$1")) + yr);
                     bufReport = Regex.Replace(bufReport, "(^.*?)[0-9,]+\\+y1(.*$)", "$1 " + t + " $2");
                 } while (Regex.Match(bufReport, "^.*?([0-9,]+)\\+y1.*$").Length > 0);
             }
@@ -196,7 +191,7 @@ namespace TT_Display
             {
                 do
                 {
-                    int t = (int)((float)Convert.ToSingle(Regex.Replace(bufReport, ".*?([0-9,]+)\\+y2.*$", "$1")) + (float)yr);
+                    int t = (int)(Convert.ToSingle(Regex.Replace(bufReport, ".*?([0-9,]+)\\+y2.*$", "$1")) + yr);
                     bufReport = Regex.Replace(bufReport, "^(.*?)[0-9,]+\\+y2(.*$)", "$1 " + t + " $2");
                 } while (Regex.Match(bufReport, "^.*?([0-9,]+)\\+y2.*$").Length > 0);
             }
@@ -205,7 +200,7 @@ namespace TT_Display
             {
                 do
                 {
-                    int t = (int)((float)Convert.ToSingle(Regex.Replace(bufReport, "^.*?([0-9,]+)\\+x1.*$", "$1")) + (float)yr);
+                    int t = (int)(Convert.ToSingle(Regex.Replace(bufReport, "^.*?([0-9,]+)\\+x1.*$", "$1")) + yr);
                     bufReport = Regex.Replace(bufReport, "(^.*?)[0-9,]+\\+x1(.*$)", "$1 " + t + " $2");
                 } while (Regex.Match(bufReport, "^.*?([0-9,]+)\\+x1.*$").Length > 0);
             }
@@ -214,14 +209,14 @@ namespace TT_Display
             {
                 do
                 {
-                    int t = (int)((float)Convert.ToSingle(Regex.Replace(bufReport, ".*?([0-9,]+)\\+x2.*$", "$1")) + (float)yr);
+                    int t = (int)(Convert.ToSingle(Regex.Replace(bufReport, ".*?([0-9,]+)\\+x2.*$", "$1")) + yr);
                     bufReport = Regex.Replace(bufReport, "^(.*?)[0-9,]+\\+x2(.*$)", "$1 " + t + " $2");
                 } while (Regex.Match(bufReport, "^.*?([0-9,]+)\\+x2.*$").Length > 0);
             }
 
             // Keeps only the first digits after whitespace inside an element and drops the rest up
             // to the next '<'. Example: "> 150 <" becomes ">150<".
-            return bufReport = Regex.Replace(bufReport, ">\\s+(\\d+)[^<]+<", ">$1<"); ;
+            return Regex.Replace(bufReport, ">\\s+(\\d+)[^<]+<", ">$1<");
         }
 
         /// <summary>
@@ -230,14 +225,12 @@ namespace TT_Display
         /// </summary>
         private void prtDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            Boolean bPrintLandscape = false;
+            Boolean bPrintLandscape = true;
             int x_positionsoffset = 0;
             int y_positionsoffset = 0;
-            bPrintLandscape = true;
             string txt, tag;
             float txt_x;
             float txt_y;
-            x_positionsoffset = 0; y_positionsoffset = 0;
             if (!report.Trim().Equals(""))
             {
                 do
@@ -248,7 +241,6 @@ namespace TT_Display
 
                     if (tag.Equals("card"))
                     {
-                        string r = Regex.Replace(report, ".*?<cardinpage>(.*?)</cardinpage>.*$", "$1");
                         // cardinpage 2 shifts positions by 149 units. The shift is vertical in
                         // portrait. When landscape is set, the shift is horizontal.
                         if (Regex.Replace(report, ".*?<cardinpage>(\\d)</cardinpage>.*$", "$1").Equals("2"))
@@ -283,7 +275,7 @@ namespace TT_Display
                     if (tag.Equals("text"))
                     {
                         // Defaults to the form's font family at 10 pt.
-                        Font font = new Font(this.Font.FontFamily.ToString(), (float)10, FontStyle.Regular);
+                        Font font = new Font(this.Font.FontFamily.ToString(), 10, FontStyle.Regular);
 
                         string text = Regex.Replace(report, ".*?<text>(.*?)</text>.*$", "$1");
 
@@ -310,22 +302,21 @@ namespace TT_Display
                         txtAlign.Alignment = StringAlignment.Near;
                         if (text.IndexOf("align") > -1)
                         {
-                            string htxt = Regex.Replace(report, ".*?<align>(.*?)</align>.*$", "$1").Trim();
 
                             // The first character after <align> is skipped and the digits that
                             // follow are read. The text is right-aligned within that width divided
                             // by inch.
                             float altoffx = Convert.ToSingle(Regex.Replace(report, ".*?<align>.(\\d+)</align>.*$", "$1"));
-                            off_width = (float)(altoffx / inch);
+                            off_width = altoffx / inch;
                             txtAlign.Alignment = StringAlignment.Far;
                         }
 
                         // Template coordinate plus card offset, divided by inch and added to the
                         // margin origin.
                         double mtxtdbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<txtpos-x>(.*?)</txtpos-x>.*$", "$1")) + (x_positionsoffset)) / inch);
-                        txt_x = (float)e.MarginBounds.X + (float)mtxtdbl;
+                        txt_x = e.MarginBounds.X + (float)mtxtdbl;
                         double mtxtdbl2 = ((Convert.ToSingle(Regex.Replace(report, ".*?<txtpos-y>(.*?)</txtpos-y>.*$", "$1")) + (y_positionsoffset)) / inch);
-                        txt_y = (float)e.MarginBounds.Y + (float)mtxtdbl2;
+                        txt_y = e.MarginBounds.Y + (float)mtxtdbl2;
 
                         float off_height = 0;
                         float offd;
@@ -334,7 +325,7 @@ namespace TT_Display
                         // Without align, the box extends from the text position to 200 / inch in
                         // width and 287 / inch in height. In landscape the two limits are swapped.
                         if (off_width > 0)
-                            offd = (float)(off_width);
+                            offd = off_width;
                         else
                             offd = (float)(200.0 / inch - txt_x);
 
@@ -345,7 +336,7 @@ namespace TT_Display
                         {
 
                             if (alignWidth > 0)
-                                off_height = (float)(alignWidth);
+                                off_height = alignWidth;
                             else
                                 off_height = (float)(287.0 / inch - txt_x);
 
@@ -355,8 +346,6 @@ namespace TT_Display
 
                         }
 
-                        Convert.ToInt32(txt_x);
-                        Convert.ToInt32(txt_y);
 
                         txt = Regex.Replace(report, ".*?<content>(.*?)</content>.*$", "$1").Trim();
 
@@ -378,7 +367,7 @@ namespace TT_Display
 
                     if (tag.Equals("rectangle"))
                     {
-                        string rt = Regex.Replace(report, ".*?<rectangle>(.*?)</rectangle>.*$", "$1"); ;
+                        string rt = Regex.Replace(report, ".*?<rectangle>(.*?)</rectangle>.*$", "$1");
                         Color penColor = Color.Black;
                         if (rt.IndexOf("<pencolor>") > -1)
                             penColor = ColorTranslator.FromHtml(Regex.Replace(rt, ".*?<pencolor>(.*?)</pencolor>.*$", "$1"));
@@ -389,7 +378,7 @@ namespace TT_Display
                         else
                             iRtPenWidth = 1;
 
-                        Pen stiftFarbe = new Pen(penColor, (float)iRtPenWidth);
+                        Pen stiftFarbe = new Pen(penColor, iRtPenWidth);
 
                         // Rectangle position uses the same units and card offset as text. Width
                         // and height get no offset.
@@ -405,16 +394,16 @@ namespace TT_Display
 
                         int iRtX, iRtY;
                         // Pixel values are truncated to int before drawing.
-                        iRtX = e.MarginBounds.X + (int)(double)rt_x + 0;
-                        iRtY = e.MarginBounds.Y + (int)(double)rt_y + 0;
+                        iRtX = e.MarginBounds.X + (int)rt_x;
+                        iRtY = e.MarginBounds.Y + (int)rt_y;
                         report = Regex.Replace(report, "<rectangle>.*?</rectangle>(.*$)", "$1");
-                        e.Graphics.DrawRectangle(stiftFarbe, iRtX, iRtY, (int)(double)rt_width, (int)(double)rt_height);
+                        e.Graphics.DrawRectangle(stiftFarbe, iRtX, iRtY, (int)rt_width, (int)rt_height);
                         stiftFarbe.Dispose();
                     }
 
                     if (tag.Equals("line"))
                     {
-                        Pen stiftFarbe = new Pen(Color.Black, (float)1);
+                        Pen stiftFarbe = new Pen(Color.Black, 1);
 
 
                         string line = Regex.Replace(report, ".*?<line>(.*?)</line>.*$", "$1");
@@ -439,20 +428,19 @@ namespace TT_Display
                         // card.
                         double mp1_xdbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<poss-x>(.*?)</poss-x>.*$", "$1")) + (x_positionsoffset)));
                         float p1_x = (float)(mp1_xdbl / inch);
-                        float p_x = (float)e.MarginBounds.X + (float)p1_x;
+                        float p_x = e.MarginBounds.X + p1_x;
 
-                        int lycoff = y_positionsoffset;
-                        double mp1_ydbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<poss-y>(.*?)</poss-y>.*$", "$1")) + (lycoff)));
+                        double mp1_ydbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<poss-y>(.*?)</poss-y>.*$", "$1")) + (y_positionsoffset)));
                         float p1_y = (float)(mp1_ydbl / inch);
-                        float p_y = (float)e.MarginBounds.Y + (float )p1_y;
+                        float p_y = e.MarginBounds.Y + p1_y;
 
                         double mp2_xdbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<pose-x>(.*?)</pose-x>.*$", "$1")) + (x_positionsoffset)));
                         float p2_x = (float)(mp2_xdbl / inch);
-                        float pe_x = (float)e.MarginBounds.X + (float)p2_x;
+                        float pe_x = e.MarginBounds.X + p2_x;
 
-                        double mp2_ydbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<pose-y>(.*?)</pose-y>.*$", "$1")) + (lycoff)));
+                        double mp2_ydbl = ((Convert.ToSingle(Regex.Replace(report, ".*?<pose-y>(.*?)</pose-y>.*$", "$1")) + (y_positionsoffset)));
                         float p2_y = (float)(mp2_ydbl / inch);
-                        float pe_y = (float)e.MarginBounds.Y + (float)p2_y;;
+                        float pe_y = e.MarginBounds.Y + p2_y;
 
 
                         Point lineStart = new Point((int)p_x, (int)p_y);

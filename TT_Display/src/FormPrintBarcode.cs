@@ -553,22 +553,17 @@ namespace TT_Display
                     string firstTag = Regex.Replace(report, ".*?<(.*?)>.*$", "$1"); 
 					if(firstTag.Equals("card"))
 					{
-						string notUsedCardInPage = Regex.Replace(report, ".*?<cardinpage>(.*?)</cardinpage>.*$", "$1");
 						string cardInPage = Regex.Replace(report, ".*?<cardinpage>(\\d)</cardinpage>.*$", "$1");
 						// With two cards per page, elements after this one move 149 mm down in
 						// portrait or 149 mm right in landscape, for the rest of this page.
 						if(cardInPage.Equals("2"))
 						{
-							if(this.prtDoc.DefaultPageSettings.Landscape)
-								c_yPosBuf = c_yPosBuf;
-							else
+							if(!this.prtDoc.DefaultPageSettings.Landscape)
 								c_yPosBuf = 149;
 						}
                         if (cardInPage.Equals("2"))
                         {
-							if(this.prtDoc.DefaultPageSettings.Landscape != wasLandscape)
-								c_xPosBuf = c_xPosBuf;
-							else
+							if(this.prtDoc.DefaultPageSettings.Landscape == wasLandscape)
 								c_xPosBuf = 149;
 						}
 						// Drops everything up to </cardinpage> and then the first </card>, leaving
@@ -579,7 +574,7 @@ namespace TT_Display
 					if(firstTag.Equals("text"))
 					{
 						
-                        System.Drawing.Font titilliumRegular			= new Font(this.Font.FontFamily.ToString(), 10, FontStyle.Regular);
+                        System.Drawing.Font textFont			= new Font(this.Font.FontFamily.ToString(), 10, FontStyle.Regular);
 						string text								= Regex.Replace(report, ".*?<text>(.*?)</text>.*$", "$1");
 						if(text.IndexOf("<font>") > -1)
 						{
@@ -588,13 +583,13 @@ namespace TT_Display
 								fontFamily = Regex.Replace(report, ".*?<font-family>(.*?)</font-family>.*$", "$1");
 							else
 								fontFamily = this.Font.FontFamily.ToString();
-							string fontFamiliy			= fontFamily.Equals("")?this.Font.FontFamily.ToString():fontFamily;
+							string fontName			= fontFamily.Equals("")?this.Font.FontFamily.ToString():fontFamily;
 							string fontStyle			= Regex.Replace(report, ".*?<font-style>(.*?)</font-style>.*$", "$1");
 							// Numbers are parsed with the current culture; the boxes and templates
 							// use comma decimals.
 							float fontSize				= System.Convert.ToSingle(Regex.Replace(report, ".*?<font-size>(.*?)</font-size>.*$", "$1"));
 							FontStyle fsty				= (fontStyle.Equals("Regular") || fontStyle.Equals(""))?FontStyle.Regular:FontStyle.Bold;
-							titilliumRegular			= new Font(fontFamiliy, fontSize, fsty);
+							textFont			= new Font(fontName, fontSize, fsty);
 						}
 
 						// xPosBuf and yPosBuf become the box width and height in hundredths of an
@@ -607,11 +602,11 @@ namespace TT_Display
 						// and txtpos-y. If a tag is missing everywhere, the pattern does not
 						// match, the whole report goes to Convert.ToSingle and it throws.
 						double xpos								= System.Convert.ToSingle(Regex.Replace(report, ".*?<txtpos-x>(.*?)</txtpos-x>.*$", "$1")) + c_xPosBuf;
-						double xPosVal							= xpos / (double)inch;
-						float xPos								= (float)((float)e.MarginBounds.X + xPosVal);
+						double xPosVal							= xpos / inch;
+						float xPos								= (float)(e.MarginBounds.X + xPosVal);
 						double ypos								= System.Convert.ToSingle(Regex.Replace(report, ".*?<txtpos-y>(.*?)</txtpos-y>.*$", "$1")) + c_yPosBuf;
-						double yPosVal							= ypos / (double)inch;
-						float yPos								= (float)((float)e.MarginBounds.Y + yPosVal);
+						double yPosVal							= ypos / inch;
+						float yPos								= (float)(e.MarginBounds.Y + yPosVal);
 						String printing							= "";
 						StringFormat sf							= new StringFormat();
 						sf.Alignment							= StringAlignment.Near;
@@ -628,9 +623,9 @@ namespace TT_Display
 									string xPosTempl			= Regex.Replace(alignSpecificationTempl, "center:.*?([0-9,]+).*?:.*?([0-9,]+).*$", "$1").Trim();
 									string yPosTempl			= Regex.Replace(alignSpecificationTempl, "center:.*?([0-9,]+).*?:.*?([0-9,]+).*$", "$2").Trim();
 									double xPosValTempl			= System.Convert.ToSingle(xPosTempl);
-									xPos						= (float)(xPosValTempl / (double)inch);
+									xPos						= (float)(xPosValTempl / inch);
 									double yPosValTempl			= System.Convert.ToSingle(yPosTempl);
-									xPosBuf						= (float)(yPosValTempl / (double)inch);
+									xPosBuf						= (float)(yPosValTempl / inch);
 								}
 							}
 							else
@@ -638,7 +633,7 @@ namespace TT_Display
 								// Any other align value is one character followed by a width in
 								// mm, and the text is right-aligned within that width.
 								double xPosValTempl				= System.Convert.ToSingle(Regex.Replace(report, ".*?<align>.(\\d+)</align>.*$", "$1"));
-								xPosBuf							= (float)(xPosValTempl / (double)inch);
+								xPosBuf							= (float)(xPosValTempl / inch);
 								sf.Alignment					= StringAlignment.Far;
 							}
 						}
@@ -647,17 +642,15 @@ namespace TT_Display
 						if(text.IndexOf("area") > -1)
 						{
 							sf.Alignment						= StringAlignment.Center;
-							string posAreaTempl					= Regex.Replace(text, ".*?<area>([^;]+);(.*?)</area>.*$", "$1").Trim();
 							xPosBuf  							= System.Convert.ToSingle(Regex.Replace(text, ".*?<area>([^;]+);(.*?)</area>.*$", "$1").Trim()); 
 							xPosBuf								= (float)((double)xPosBuf / (double)inch);
-							string widthAreaTempl				= Regex.Replace(text, ".*?<area>([^;]+);(.*?)</area>.*$", "$2").Trim();
 							yPosBuf                             = System.Convert.ToSingle(Regex.Replace(text, ".*?<area>([^;]+);(.*?)</area>.*$", "$2").Trim()); 
 							yPosBuf								= (float)((double)yPosBuf / (double)inch);
 						}
 						float xWidth;
 						if(xPosBuf > 0)
 						{
-							xWidth								= (float)xPosBuf;
+							xWidth								= xPosBuf;
 						}
 						else
 						{
@@ -669,7 +662,7 @@ namespace TT_Display
 						float yWidth;
                         if (yPosBuf > 0)
                         {
-							yWidth								= (float)yPosBuf;
+							yWidth								= yPosBuf;
 						}
 						else
 						{
@@ -681,7 +674,7 @@ namespace TT_Display
                         {
 							if(xPosBuf > 0)
 							{
-								xWidth							= (float)xPosBuf;
+								xWidth							= xPosBuf;
 							}
 							else
 							{
@@ -690,7 +683,7 @@ namespace TT_Display
 							xHeight								= xWidth;
 							if(yPosBuf > 0)
 							{
-								yWidth							= (float)yPosBuf;
+								yWidth							= yPosBuf;
 							}
 							else
 							{
@@ -698,8 +691,6 @@ namespace TT_Display
 							}
 							yHeight								= yWidth;
 						}
-						Convert.ToInt32(xPos);
-						Convert.ToInt32(yPos);
 
 						printing								= Regex.Replace(report, ".*?<content>(.*?)</content>.*$", "$1").Trim();
                         // Runs of two or more whitespace characters vanish entirely rather than
@@ -709,14 +700,12 @@ namespace TT_Display
                         report = Regex.Replace(report, "<text>.*?</text>(.*$)", "$1");
 
 						RectangleF rectF1 = new RectangleF(xPos, yPos, xHeight, yHeight);
-						e.Graphics.DrawString(printing, titilliumRegular, Brushes.Black, rectF1, sf);
+						e.Graphics.DrawString(printing, textFont, Brushes.Black, rectF1, sf);
 					}
 					else if(firstTag.Equals("rectangle"))
 					{
 						Pen blackPen							= new Pen(System.Drawing.Color.Black, 1);
 						string line                             = Regex.Replace(report, ".*?<rectangle>(.*?)</rectangle>.*$", "$1");
-                        if(line.IndexOf("<pencolor>") > -1)
-							Regex.Replace(line, ".*?<pencolor>(.*?)</pencolor>.*$", "$1");
 						// Rectangle pen widths must be whole numbers; line pen widths may have
 						// decimals.
 						int penwidth;
@@ -725,18 +714,17 @@ namespace TT_Display
 						else
 							penwidth                            = 1;
 						blackPen								= new Pen(System.Drawing.Color.Black, penwidth);
-						Regex.Replace(report, ".*?<rtpos-x>(.*?)</rtpos-x>.*$", "$1");
                         double xpos                             = (double)System.Convert.ToSingle(Regex.Replace(report, ".*?<rtpos-x>(.*?)</rtpos-x>.*$", "$1")) + c_xPosBuf;
-						double xPosVal							= xpos / (double)inch;
+						double xPosVal							= xpos / inch;
 						float xPos								= (float)xPosVal;
 						double ypos                             = (double)System.Convert.ToSingle(Regex.Replace(report, ".*?<rtpos-y>(.*?)</rtpos-y>.*$", "$1")) + c_yPosBuf;
-						double yPosVal							= ypos / (double)inch;
+						double yPosVal							= ypos / inch;
 						float yPos								= (float)yPosVal;
                         double width                            = System.Convert.ToSingle(Regex.Replace(report, ".*?<rtwidth>(.*?)</rtwidth>.*$", "$1"));
-						double widthVal							= width / (double)inch;
+						double widthVal							= width / inch;
 						float xWidth							= (float)widthVal;
                         double height                           = System.Convert.ToSingle(Regex.Replace(report, ".*?<rtheight>(.*?)</rtheight>.*$", "$1"));
-						double heightVal						= height / (double)inch;
+						double heightVal						= height / inch;
 						float yWidth							= (float)heightVal;
 						// Position and size are cut to whole hundredths of an inch before drawing.
 						int xPosition							= e.MarginBounds.X + (int)xPos;
@@ -750,8 +738,6 @@ namespace TT_Display
                         string line                             = Regex.Replace(report, ".*?<line>(.*?)</line>.*$", "$1");
 						if(line.IndexOf("<pen>") > -1)
 						{
-                            if (line.IndexOf("<pencolor>") > -1)
-								Regex.Replace(report, ".*?<pencolor>(.*?)</pencolor>.*$", "$1");
 							float penwidth;
 							if(line.IndexOf("<penwidth>") > -1)
                                 penwidth                        = (float)System.Convert.ToSingle(Regex.Replace(report, ".*?<penwidth>(.*?)</penwidth>.*$", "$1"));
@@ -761,18 +747,18 @@ namespace TT_Display
 						}
 						float xOffset                           = (float)c_xPosBuf;
                         double xStartBuf                        = System.Convert.ToSingle(Regex.Replace(report, ".*?<poss-x>(.*?)</poss-x>.*$", "$1")) + (double)xOffset;
-						double xPosVal							= xStartBuf / (double)inch;
-						float FromPointX                        = (float)((float)e.MarginBounds.X + xPosVal);
+						double xPosVal							= xStartBuf / inch;
+						float FromPointX                        = (float)(e.MarginBounds.X + xPosVal);
 						float yOffset							= (float)c_yPosBuf;
                         double yStartBuf                        = System.Convert.ToSingle(Regex.Replace(report, ".*?<poss-y>(.*?)</poss-y>.*$", "$1")) + (double)yOffset;
-						double yPosVal							= yStartBuf / (double)inch;
-						float FromPointY                        = (float)((float)e.MarginBounds.Y + yPosVal);
+						double yPosVal							= yStartBuf / inch;
+						float FromPointY                        = (float)(e.MarginBounds.Y + yPosVal);
                         double xEndBuf                          = System.Convert.ToSingle(Regex.Replace(report, ".*?<pose-x>(.*?)</pose-x>.*$", "$1")) + (double)xOffset;
-						double xEndVal							= xEndBuf / (double)inch;
-						float toPointX                          = (float)((float)e.MarginBounds.X + xEndVal);
+						double xEndVal							= xEndBuf / inch;
+						float toPointX                          = (float)(e.MarginBounds.X + xEndVal);
                         double yEndBuf                          = System.Convert.ToSingle(Regex.Replace(report, ".*?<pose-y>(.*?)</pose-y>.*$", "$1")) + (double)yOffset;
-						double yEndVal							= yEndBuf / (double)inch;
-						float toPointY                          = (float)((float)e.MarginBounds.Y + yEndVal);
+						double yEndVal							= yEndBuf / inch;
+						float toPointY                          = (float)(e.MarginBounds.Y + yEndVal);
 
 						Point p1								= new Point((int)FromPointX, (int)FromPointY);
 						Point p2								= new Point((int)toPointX, (int)toPointY);
@@ -953,7 +939,7 @@ namespace TT_Display
 			if(System.IO.File.Exists(ReportPath +  @"\barcodes.rpc"))
 			{
                 FileStream rpcFile          = new FileStream(ReportPath + @"\barcodes.rpc", FileMode.Open);
-                StreamReader sr             = new StreamReader((System.IO.Stream)rpcFile);
+                StreamReader sr             = new StreamReader(rpcFile);
                 bufReport                   = "";
                 if(sr.Peek() != -1)
                 {
@@ -1027,9 +1013,9 @@ namespace TT_Display
 						// "$rtwidth-1" must be replaced before "$rtwidth" (and "$rtheight-1"
 						// before "$rtheight"), since the shorter name is a prefix of the longer
 						// one and would leave "-1" behind.
-						bufReport					= Regex.Replace(bufReport, @"\$rtwidth-1", string.Format("{0:0.0}", (float)(iWidth - 1f)));
+						bufReport					= Regex.Replace(bufReport, @"\$rtwidth-1", string.Format("{0:0.0}", iWidth - 1f));
 						bufReport					= Regex.Replace(bufReport, @"\$rtwidth", this.mTbWidth.Text);
-						bufReport					= Regex.Replace(bufReport, @"\$rtheight-1", string.Format("{0:0.0}", (float)(iHeight - 1f)));
+						bufReport					= Regex.Replace(bufReport, @"\$rtheight-1", string.Format("{0:0.0}", iHeight - 1f));
 						bufReport					= Regex.Replace(bufReport, @"\$rtheight", this.mTbHeight.Text);
 						string startnrCode			= "*000";
 						// Pads to three digits between stars: 7 gives "*007*", 123 gives "*123*".
@@ -1134,13 +1120,11 @@ namespace TT_Display
 			{
                 MessageBox.Show("Die Mindestbreite von 30mm wurde unterschritten. Das Etikett kann nicht gedruckt werden.");
 				this.mTbWidth.Text		= "30,0";
-                bool focused            = this.mTbWidth.Focused;
             }
 			if(iMinHeight < 22)
 			{
                 MessageBox.Show("Die Mindesthöhe von 22mm wurde unterschritten. Das Etikett kann nicht gedruckt werden.");
 				this.mTbHeight.Text					= "22,0";
-                bool   focused                      = this.mTbHeight.Focused;
             }
 		}
 
