@@ -13,8 +13,6 @@ using System.Net.NetworkInformation;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
 
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 
 using JALSAVAN.TT_Display.Errors;
 
@@ -106,7 +104,6 @@ namespace TT_Display {
 				// shown.
 				clErrMsg.errMessageBox(ex, "Konstruktor: FormPathConfig");
 			}
-			return;
 		}
 
 		#region Windows Form-Designer-generierter Code
@@ -342,7 +339,6 @@ namespace TT_Display {
 		private void btnConfigPathSave_Click(object sender, EventArgs e) {
 			RegistryKey registryUser = null;
 			String startUpPath = null;
-			Exception ex = null;
 			try {
 				// Cancel is wired to this same handler. Only the OK button writes the registry and
 				// creates folders.
@@ -357,10 +353,10 @@ namespace TT_Display {
 					// The text boxes are saved exactly as typed, with no check. An empty box
 					// stores an empty string, which the constructor replaces with its default the
 					// next time the dialog opens.
-					registryUser.SetValue("DB-Path"			, this.tbConfigDBPath.Text.ToString());
-					registryUser.SetValue("Backup-Path"	, this.tbConfigBackupPath.Text.ToString());
-					registryUser.SetValue("Export-Path"	, this.tbConfigExportPath.Text.ToString());
-					registryUser.SetValue("Report-Path"	, this.tbConfigReportPath.Text.ToString());
+					registryUser.SetValue("DB-Path"			, this.tbConfigDBPath.Text);
+					registryUser.SetValue("Backup-Path"	, this.tbConfigBackupPath.Text);
+					registryUser.SetValue("Export-Path"	, this.tbConfigExportPath.Text);
+					registryUser.SetValue("Report-Path"	, this.tbConfigReportPath.Text);
 		
 					registryUser.Close();
 		
@@ -404,19 +400,16 @@ namespace TT_Display {
 						System.IO.File.Copy(startUpPath + @"\report\barcodes.rpc", tbConfigReportPath.Text + @"\barcodes.rpc", false);
 					}
 				}
-			} catch(Exception error) {
-				ex = error;
+			} catch(Exception ex) {
 				MessageBox.Show("Verzeichnisse konnten nicht angelegt werden!\r\n" + ex.Message, "Fehler");
 			} finally {
 				// The dialog closes in every case: after a successful save, after a failure that
 				// was already reported, and on cancel.
 				this.Close();
 			}
-			return;
 		}
 		
-		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+		protected override void Dispose(bool disposing) {
 			if (disposing) {
 				try {
 				  this.DisposeComponents();
