@@ -5,7 +5,6 @@ using System.Security.AccessControl;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.Principal;
-using System.Transactions;
 using System.Text.RegularExpressions;
 using System.Data.OleDb;
 using System.Diagnostics;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
-using System.Transactions;
 
 using System.Net.NetworkInformation;
 
